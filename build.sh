@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds everything into bin/: the shared library, both programs, the stand-ins, the tests,
+# the string tables and an empty database.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build ESSaver.slnx -nologo -v q -clp:ErrorsOnly
+mkdir -p bin/Resources
+# Windows DLLs that the code calls: the stand-in library stubs/win32 (mapped in each program's .config).
+if ls stubs/win32/*.c >/dev/null 2>&1; then
+  gcc -shared -fPIC -O2 -o bin/libwin32stub.so stubs/win32/*.c -lX11 -lXss -ldl
+fi
+# The string tables: the neutral table and the en-US table that the code checks for.
+if [ -f 003_ESSaverProcess/Resources/resource.txt ]; then
+  resgen 003_ESSaverProcess/Resources/resource.txt bin/Resources/resource.resources >/dev/null
+  cp bin/Resources/resource.resources bin/Resources/resource.en-US.resources
+fi
+# An empty database from the schema, laid once (a database in use is kept).
+if [ -f 003_ESSaverProcess/essaver.sql ] && [ ! -f bin/essaver.sqlite ]; then
+  sqlite3 bin/essaver.sqlite < 003_ESSaverProcess/essaver.sql
+fi
