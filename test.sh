@@ -11,7 +11,8 @@ export MONO_IOMAP=all
 export PATH="$PWD/stubs/powercfg:$PATH"
 cd bin
 set +e
-mono xunit.console.exe Tests.dll -parallel none | tee ../test-output.txt
+# -noshadow: Mono looks for the dllmap targets (bin/libwin32stub.so) beside the assemblies, not in a shadow copy.
+mono xunit.console.exe Tests.dll -parallel none -noshadow | tee ../test-output.txt
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: N passed, N failed.
