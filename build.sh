@@ -4,6 +4,8 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build ESSaver.slnx -nologo -v q -clp:ErrorsOnly
+# The web service stand-in (net10.0, outside the net48 solution).
+dotnet build stubs/ServiceESSaver -nologo -v q -clp:ErrorsOnly
 mkdir -p bin/Resources
 # Windows DLLs that the code calls: the stand-in library stubs/win32 (mapped in each program's .config).
 if ls stubs/win32/*.c >/dev/null 2>&1; then

@@ -9,6 +9,7 @@ using System.DirectoryServices.AccountManagement;
 using System.Runtime.InteropServices;
 using ESSaverInfo;
 using ESSaverBase;
+using ESSaverProcess;
 
 namespace ESSaverMonitor
 {

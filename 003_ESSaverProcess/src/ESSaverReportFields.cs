@@ -15,6 +15,11 @@ namespace ESSaverProcess
 		public DateTime	Date;
 
 		/// <summary>
+		/// Field for recording the moment of reporting, as FormatESSaverDatetime writes it
+		/// </summary>
+		public string	ESSaverDate;
+
+		/// <summary>
 		/// Field for recording machine id
 		/// </summary>
 		public string	MachineID;
