@@ -1,0 +1,112 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using ESSaverBase;
+using ESSaverProcess;
+using ESSaverservice;
+using Xunit;
+
+namespace Tests
+{
+    public class WmiTests
+    {
+        private const string Curve = "<Characteristics><CPU Description=\"test\"><Point Key=\"0\" Value=\"10\" /><Point Key=\"100\" Value=\"60\" /></CPU></Characteristics>";
+
+        /// <summary>Starts a copy of a system program under another name, so that it is found by that name.</summary>
+        private static Process StartAs(string name, string program, string arguments)
+        {
+            string copy = Path.Combine(Path.GetTempPath(), name);
+            File.Copy(program, copy, true);
+            return Process.Start(new ProcessStartInfo(copy, arguments) { UseShellExecute = false });
+        }
+
+        [Fact]
+        public void GetUsagesListsABusyProcessWithWatts()
+        {
+            ESSaverSingleton ess = ESSaverSingleton.Instance;
+            string cpu = ess.CPUType;
+            ess.CPUType = "WmiTests CPU";
+            new Characteristics().GetCharacteristics(ess.CPUType, Curve);
+            XmlCharacterisations.Instance.LoadCharacterisation();
+            Process busy = StartAs("essbusy", "/bin/sh", "-c 'while :; do :; done'");
+            try
+            {
+                System.Threading.Thread.Sleep(500);
+                WMIProcessCounters.Instance.GetUsages(out ArrayList list);
+                WMIProcessData data = list.Cast<WMIProcessData>().Single(p => p.ProcessName == "essbusy.exe");
+                Assert.True(data.Watt > 0);
+            }
+            finally
+            {
+                busy.Kill();
+                new Characteristics().DeleteOldCharacteristics(ess.CPUType);
+                ess.CPUType = cpu;
+                XmlCharacterisations.Instance.LoadCharacterisation();
+            }
+        }
+
+        [Fact]
+        public void KillEndsOnlyTheRunningProcessesMarkedShutDown()
+        {
+            Database.Execute("INSERT OR REPLACE INTO tblProcessUsages (processname, shutdowndatum) VALUES ('esskill.exe', @p0), ('esskeep.exe', '')",
+                ESSaverSingleton.Instance.FormatESSaverDatetime(DateTime.Now, false));
+            Process marked = StartAs("esskill", "/bin/sleep", "60");
+            Process kept = StartAs("esskeep", "/bin/sleep", "60");
+            try
+            {
+                Assert.Equal(1, new KillProcess().Kill());
+                Assert.True(marked.WaitForExit(5000));
+                Assert.False(kept.HasExited);
+            }
+            finally
+            {
+                kept.Kill();
+                Database.Execute("DELETE FROM tblProcessUsages WHERE processname IN ('esskill.exe', 'esskeep.exe')");
+            }
+        }
+
+        [Fact]
+        public void GetComputerTypeNamesAPortableChassisLaptop()
+        {
+            // A machine laid out in files for the WMI stand-in: chassis type 10 is a notebook, 3 a desktop.
+            string root = Path.Combine(Path.GetTempPath(), "wmi-chassis");
+            Directory.CreateDirectory(Path.Combine(root, "sys/class/dmi/id"));
+            Environment.SetEnvironmentVariable("WMI_STANDIN_ROOT", root);
+            try
+            {
+                File.WriteAllText(Path.Combine(root, "sys/class/dmi/id/chassis_type"), "10\n");
+                Assert.Equal("Laptop / Mobile", WMIEvent.Instance.GetComputerType());
+                File.WriteAllText(Path.Combine(root, "sys/class/dmi/id/chassis_type"), "3\n");
+                Assert.Equal("Desktop", WMIEvent.Instance.GetComputerType());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WMI_STANDIN_ROOT", null);
+            }
+        }
+    
+        [Fact]
+        public void AShutDownProcessSavesItsAverageWattsWhileItIsOff()
+        {
+            // 0.036 kWh in 3600 s of running: 36 W.
+            Database.Execute("INSERT OR REPLACE INTO tblProcessUsages (processname, KWHUsed, RunSeconds, shutdowndatum) VALUES ('esssaved.exe', 0.036, 3600, @p0)",
+                ESSaverSingleton.Instance.FormatESSaverDatetime(DateTime.Now, false));
+            ProcessMonitor monitor = ProcessMonitor.Instance;
+            try
+            {
+                monitor.UpdateShutdownProcessTimes();
+                double kwh = monitor.TotalkWhSaved, seconds = monitor.SwitchedOffProcessTime;
+                System.Threading.Thread.Sleep(1000);
+                monitor.UpdateShutdownProcessTimes();
+                Assert.True(monitor.SwitchedOffProcessTime - seconds >= 1);
+                Assert.Equal(36, (monitor.TotalkWhSaved - kwh) * 3600000 / (monitor.SwitchedOffProcessTime - seconds), 6);
+            }
+            finally
+            {
+                Database.Execute("DELETE FROM tblProcessUsages WHERE processname = 'esssaved.exe'");
+            }
+        }
+    }
+}
