@@ -11,8 +11,9 @@ export MONO_IOMAP=all
 export PATH="$PWD/stubs/powercfg:$PATH"
 cd bin
 set +e
-# -noshadow: Mono looks for the dllmap targets (bin/libwin32stub.so) beside the assemblies, not in a shadow copy.
-mono xunit.console.exe Tests.dll -parallel none -noshadow | tee ../test-output.txt
+# -noappdomain: the tests run in the runner's own domain, as the programs do: no shadow copy (Mono looks for the
+# dllmap targets, bin/libwin32stub.so, beside the assemblies), an entry assembly, and tests/App.config as the .config.
+mono xunit.console.exe Tests.dll -parallel none -noappdomain | tee ../test-output.txt
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: N passed, N failed.
