@@ -1,0 +1,88 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using ESSaverBase;
+using ESSaverInfo;
+using ESSaverservice;
+using Xunit;
+
+namespace Tests
+{
+    public class MonitorTests
+    {
+        private static void Xdotool(string arguments)
+        {
+            Process.Start("xdotool", arguments).WaitForExit();
+        }
+
+        [Fact]
+        public void IdleSecondsGrowWithoutInputAndFallAfterInput()
+        {
+            UserIdleTime idle = UserIdleTime.Instance;
+            Xdotool("mousemove 10 10");
+            double start = idle.AantalSecondenSindsLaatsteInteractie;
+            Thread.Sleep(1500);
+            double later = idle.AantalSecondenSindsLaatsteInteractie;
+            Xdotool("mousemove 20 20");
+            Assert.InRange(later - start, 1.2, 2.5);
+            Assert.True(idle.AantalSecondenSindsLaatsteInteractie < 0.5);
+        }
+
+        [Fact]
+        public void ReturnFromIdleAfterProcessEnergySchemeAddsTheSuspendedTime()
+        {
+            // As FrmMonitorMain.timerenergyscheme_Elapsed: latch the idle period, run the scheme, and on input
+            // take the time since SuspendTime and clear the latch.
+            UserIdleTime idle = UserIdleTime.Instance;
+            EnergySchemeMonitor scheme = EnergySchemeMonitor.Instance;
+            Func<long> loggedSeconds = () => (long)Database.Query(
+                "SELECT COALESCE(SUM(Seconds), 0) FROM tblOccurances WHERE Occurance = 'Suspended Display'").Rows[0][0];
+            long logged = loggedSeconds();
+            int savingsTime = idle.SavingsTime;
+            idle.UserWasIdle = true;
+            scheme.ProcessEnergyScheme();
+            Assert.Equal(0, scheme.CurrentWattUsage);
+            Thread.Sleep(2500);
+            Xdotool("mousemove 30 30");
+            Assert.Equal(ESSaverSingleton.Instance.PowerPCMonitor, scheme.CurrentWattUsage);
+            TimeSpan ts = DateTime.Now - scheme.SuspendTime;
+            KWHCarbonEuro kce = ESSaverFunctions.Instance.CalculateSavings(ts.TotalSeconds, ESSaverSingleton.Instance.PowerPCMonitor);
+            OccuranceLog.Instance.FindAddUpdateOccuranceSQlite("Suspended Display", Convert.ToInt32(ts.TotalSeconds), kce.KWH, kce.Carbon, kce.Euro, true);
+            idle.UserWasIdle = false;
+            Assert.Equal((int)ts.TotalSeconds, idle.SavingsTime - savingsTime);
+            Assert.Equal(Convert.ToInt32(ts.TotalSeconds), loggedSeconds() - logged);
+        }
+
+        [Fact]
+        public void ApplicationUnusedPastTheThresholdIsSuspendedAndCounted()
+        {
+            Process first = Process.Start("xmessage", "-title EssFirst first");
+            Process second = Process.Start("xmessage", "-title EssSecond second");
+            try
+            {
+                var monitor = new UserProcessMonitor(0);
+                Xdotool("search --sync --name ^EssFirst$ windowfocus --sync %1");
+                monitor.Update();
+                Xdotool("search --sync --name ^EssSecond$ windowfocus --sync %1");
+                monitor.Update();
+                Thread.Sleep(1000);
+                monitor.Suspend();
+
+                var applications = monitor.activeApplications.ApplicationList;
+                Assert.Equal(2, applications.Count);
+                Assert.Equal("EssFirst", applications[0].ApplicationName);
+                Assert.Equal(ApplicationStatus.Suspended, applications[0].Status);
+                Assert.Equal(ApplicationStatus.Active, applications[1].Status);
+                Xdotool("search --sync --name ^EssFirst$ windowfocus --sync %1");
+                monitor.Update();
+                Assert.Equal(ApplicationStatus.Active, applications[0].Status);
+                Assert.True(monitor.CalculateActiveApplicationSavings() > 0);
+            }
+            finally
+            {
+                first.Kill();
+                second.Kill();
+            }
+        }
+    }
+}
