@@ -376,6 +376,7 @@ namespace ESSaver
             this.btnSetRefresh.TabIndex = 2;
             this.btnSetRefresh.Text = "Set";
             this.btnSetRefresh.UseVisualStyleBackColor = true;
+            this.btnSetRefresh.Click += new System.EventHandler(this.btnSetRefresh_Click);
             // 
             // grbxSetting
             // 

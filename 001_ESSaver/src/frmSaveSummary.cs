@@ -657,14 +657,14 @@ namespace ESSaver
             // makes Convert throw, and that is not caught here.
             if (arr.Length > 8)
             {
-                SwitchedOffProcessTime = Convert.ToDouble(arr[0]);
-                KwHSwitchedOffProcesses = Convert.ToDouble(arr[1]);
-                KwHSwitchedOffHardware = Convert.ToDouble(arr[2]);
-                UserSwichedOffTime = Convert.ToDouble(arr[3]);
-                KwhUnusedProcesses = Convert.ToDouble(arr[4]);
-                Share = Convert.ToDouble(arr[5]);
-                ActualWatt = Convert.ToDouble(arr[6]);
-                TotalKwH = Convert.ToDouble(arr[7]);
+                SwitchedOffProcessTime = Convert.ToDouble(arr[0], System.Globalization.CultureInfo.InvariantCulture);
+                KwHSwitchedOffProcesses = Convert.ToDouble(arr[1], System.Globalization.CultureInfo.InvariantCulture);
+                KwHSwitchedOffHardware = Convert.ToDouble(arr[2], System.Globalization.CultureInfo.InvariantCulture);
+                UserSwichedOffTime = Convert.ToDouble(arr[3], System.Globalization.CultureInfo.InvariantCulture);
+                KwhUnusedProcesses = Convert.ToDouble(arr[4], System.Globalization.CultureInfo.InvariantCulture);
+                Share = Convert.ToDouble(arr[5], System.Globalization.CultureInfo.InvariantCulture);
+                ActualWatt = Convert.ToDouble(arr[6], System.Globalization.CultureInfo.InvariantCulture);
+                TotalKwH = Convert.ToDouble(arr[7], System.Globalization.CultureInfo.InvariantCulture);
                 MonitorTime = Convert.ToInt64(arr[8]);
 
                 // Each kWh figure is converted to carbon and cost in the same way, once per

@@ -1,0 +1,74 @@
+using System.Linq;
+using System.Windows.Forms;
+using ESSaver;
+using ESSaverBase;
+using Xunit;
+
+namespace Tests
+{
+    public class ManagementAppTests
+    {
+        private readonly ESSaverSingleton ess = ESSaverSingleton.Instance;
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        [Theory]
+        [InlineData("en-US", "0.0123", "0.5000")]
+        [InlineData("nl-NL", "0,0123", "0,5000")]
+        public void SaveSummaryShowsTheMonitorFiguresInTheChosenLanguage(string language, string processKwh, string userKwh)
+        {
+            string saved = RegistryAccess.GetStringRegistryValue("CONFIGURATION", "Language", "en-US");
+            RegistryAccess.SetStringRegistryValue("CONFIGURATION", "Language", language);
+            // As the monitor writes it (FrmMonitorMain.SendTheMessageToESSaver), with the invariant culture.
+            ess.IniWriteValue("Totals", "Temp", "120|0.0123|0.0456|3600|0.500|5|45.000|0.123|7200");
+            var form = new Form();
+            try
+            {
+                var summary = new frmSaveSummary();
+                form.Controls.Add(summary);
+                form.Show();
+                summary.ReCalculateValues(string.Empty);
+                Assert.Equal(processKwh, Find<Label>(summary, "lblSwichedOffKwh").Text);
+                Assert.Equal(userKwh, Find<Label>(summary, "lblStandbyKillKwh").Text);
+            }
+            finally
+            {
+                form.Dispose();
+                RegistryAccess.SetStringRegistryValue("CONFIGURATION", "Language", saved);
+            }
+        }
+
+        [Fact]
+        public void RefreshIntervalsSetInTheConfigurationReachTheIni()
+        {
+            string saved = ess.IniReadValue("CONFIGURATION", "RefreshHardware");
+            var form = new FrmConfiguration();
+            // The handler confirms with a message box: close it when it shows.
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    open.Close();
+            };
+            try
+            {
+                form.Show();
+                Find<NumericUpDown>(form, "nudRefreshHardware").Value = 1234;
+                closer.Start();
+                Find<Button>(form, "btnSetRefresh").PerformClick();
+                ess.ReloadIniValues();
+                Assert.Equal(1234, ess.RefreshHardware);
+            }
+            finally
+            {
+                closer.Dispose();
+                form.Dispose();
+                ess.IniWriteValue("CONFIGURATION", "RefreshHardware", saved);
+                ess.ReloadIniValues();
+            }
+        }
+    }
+}
