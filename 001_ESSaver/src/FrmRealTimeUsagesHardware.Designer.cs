@@ -53,6 +53,7 @@ namespace ESSaver
             this.tabControl.TabPanelBackColor = System.Drawing.SystemColors.Control;
             this.tabControl.TabStyle = typeof(Syncfusion.Windows.Forms.Tools.TabRendererIE7);
             this.tabControl.ThemesEnabled = true;
+            this.tabControl.SelectedIndexChanged += new System.EventHandler(this.tabControl_SelectedIndexChanged);
             // 
             // tabPageAdvUSB
             // 

@@ -152,6 +152,11 @@ namespace ESSaver
             }
         }
 
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            LoadUSBDevicesDB();
+        }
+
         public static ResourceManager RM
         {
             get { return rm; }

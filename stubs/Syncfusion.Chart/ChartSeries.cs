@@ -98,8 +98,21 @@ namespace Syncfusion.Windows.Forms.Chart
 
     public class ChartStyleInfo
     {
+        private bool displayText;
+        internal Action Changed;
+
         public ChartLineInfo Border { get; } = new ChartLineInfo();
-        public bool DisplayText { get; set; }
+
+        public bool DisplayText
+        {
+            get => displayText;
+            set
+            {
+                displayText = value;
+                Changed?.Invoke();
+            }
+        }
+
         public bool DisplayShadow { get; set; }
         public ChartFontInfo Font { get; } = new ChartFontInfo();
     }
@@ -121,6 +134,7 @@ namespace Syncfusion.Windows.Forms.Chart
         public ChartSeries()
         {
             Points = new ChartPointIndexer { Owner = this };
+            Style.Changed = Changed;
         }
 
         public string Name { get; set; } = "";

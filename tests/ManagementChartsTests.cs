@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ESSaver;
+using ESSaverBase;
+using Syncfusion.Windows.Forms.Grid;
+using Syncfusion.Windows.Forms.Tools;
+using Xunit;
+
+namespace Tests
+{
+    public class ManagementChartsTests
+    {
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void ShuttingDownAChosenProcessSetsItsShutdownDatum()
+        {
+            string name = "test" + Guid.NewGuid().ToString("N") + ".exe";
+            Database.Execute("INSERT INTO tblProcessUsages (processname, KWHSaved) VALUES (@p0, 0.25)", name);
+            var chooser = new FrmChooseDeactivateApps();
+            bool confirmed = false;
+            // Works the dialogs as a user would: "Shut down this program", the liability box, OK, then Yes.
+            var user = new Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != chooser).ToList())
+                {
+                    if (open is FrmShutdownProcess shutdown)
+                    {
+                        if (confirmed)
+                            continue;
+                        confirmed = true;
+                        Assert.Equal(name, Find<Label>(shutdown, "lblProcesName").Text);
+                        Find<RadioButton>(shutdown, "rbShutDown").PerformClick();
+                        Find<CheckBoxAdv>(shutdown, "cbxLiability").CheckState = CheckState.Checked;
+                        shutdown.BeginInvoke((Action)Find<Button>(shutdown, "btnClose").PerformClick);
+                    }
+                    else
+                        open.DialogResult = DialogResult.Yes;
+                }
+            };
+            try
+            {
+                chooser.Show();
+                Find<ListView>(chooser, "lvProcesses").Items.Cast<ListViewItem>().Single(i => i.Text == name).Selected = true;
+                user.Start();
+                Find<Button>(chooser, "btnChoose").PerformClick();
+
+                string datum = Database.Query("SELECT shutdowndatum FROM tblProcessUsages WHERE processname = @p0", name).Rows[0][0].ToString();
+                Assert.Equal(DateTime.Today, ESSaverSingleton.Instance.GetESSaverDateTime(datum, false).Date);
+            }
+            finally
+            {
+                user.Dispose();
+                chooser.Dispose();
+                Database.Execute("DELETE FROM tblProcessUsages WHERE processname = @p0", name);
+                Database.Execute("DELETE FROM tblOccurances WHERE Occurance LIKE @p0", "Proces: " + name + "%");
+            }
+        }
+
+        [Fact]
+        public void AllUsbPageListsEachDeviceOnItsOwnRow()
+        {
+            string[] devices = { "Test USB " + Guid.NewGuid(), "Test USB " + Guid.NewGuid() };
+            foreach (string device in devices)
+                Database.Execute("INSERT INTO tblUSB (USBName, Watt, TotalKWHUsed) VALUES (@p0, 2.5, 1)", device);
+            var hardware = new FrmRealTimeUsagesHardware();
+            var form = new Form();
+            try
+            {
+                form.Controls.Add(hardware);
+                form.Show();
+                Find<TabControlAdv>(hardware, "tabControl").SelectedTab = Find<TabPageAdv>(hardware, "tabPageAdvAllUSB");
+
+                GridControl grid = Find<GridControl>(hardware, "grdAllHardware");
+                int count = Convert.ToInt32(Database.Query("SELECT COUNT(*) FROM tblUSB").Rows[0][0]);
+                Assert.Equal(count + 1, grid.RowCount);
+                var names = Enumerable.Range(2, count).Select(r => grid[r, 1].Text).ToList();
+                foreach (string device in devices)
+                    Assert.Single(names, device);
+            }
+            finally
+            {
+                form.Dispose();
+                foreach (string device in devices)
+                    Database.Execute("DELETE FROM tblUSB WHERE USBName = @p0", device);
+            }
+        }
+    }
+}
