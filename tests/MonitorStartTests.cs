@@ -1,0 +1,169 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ESSaverBase;
+using ESSaverMonitor;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The monitor as a user starts it: `mono ESSaverMonitor.exe` in the program folder (Main, the splash,
+    /// OnLoad, Application.Run), watched from outside through its windows, the INI file and the database.
+    /// </summary>
+    public class MonitorStartTests : IClassFixture<MonitorStartTests.WebService>
+    {
+        /// <summary>The web service stand-in at the address of the monitor's .config, with a data folder of its own.
+        /// The monitor reports its use to it when it shows; unreachable, that ends in a message box.</summary>
+        public class WebService : IDisposable
+        {
+            private readonly Process server;
+
+            public WebService()
+            {
+                string dll = Path.Combine(Application.StartupPath, "../stubs/ServiceESSaver/bin/Debug/net10.0/ServiceESSaver.dll");
+                string data = Path.Combine(Path.GetTempPath(), "essaver-service-" + Guid.NewGuid());
+                server = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls http://127.0.0.1:5080 --data " + data)
+                    { UseShellExecute = false, RedirectStandardOutput = true });
+                WaitFor(() => { try { new TcpClient("127.0.0.1", 5080).Close(); return true; } catch (SocketException) { return false; } }, 30);
+            }
+
+            public void Dispose()
+            {
+                server.Kill();
+            }
+        }
+
+        private const string MonitorTitle = "ESSaver Monitor UNREGISTERED";
+
+        /// <summary>The ESSaver window that the monitor's 2.5 s timer looks for; it keeps the WM_COPYDATA it gets.</summary>
+        private class ManagementWindow : Form
+        {
+            public bool CopyDataReceived;
+
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == 0x004A)
+                    CopyDataReceived = true;
+                base.WndProc(ref m);
+            }
+        }
+
+        private static string Xdotool(string arguments)
+        {
+            var info = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(info))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output.Trim();
+            }
+        }
+
+        private static bool WaitFor(Func<bool> condition, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+            return true;
+        }
+
+        private static string ErrorLog()
+        {
+            string file = Path.Combine(Application.StartupPath, "ESSaverError.log");
+            return File.Exists(file) ? File.ReadAllText(file) : "";
+        }
+
+        private static long UsageRows()
+        {
+            return (long)Database.Query("SELECT COUNT(*) FROM tblusages").Rows[0][0];
+        }
+
+        /// <summary>Starts the monitor and waits for the end of OnLoad: its window is mapped and the splash is gone.</summary>
+        private static Process Start()
+        {
+            Process monitor = Process.Start(new ProcessStartInfo("mono", "ESSaverMonitor.exe")
+                { WorkingDirectory = Application.StartupPath, UseShellExecute = false });
+            bool loaded = WaitFor(() => Xdotool("search --name \"^" + MonitorTitle + "$\"") != "" &&
+                                        Xdotool("search --name \"^ESSaver Monitor starting$\"") == "", 60);
+            if (!loaded)
+                monitor.Kill();
+            Assert.True(loaded);
+            return monitor;
+        }
+
+        /// <summary>Closes the monitor's window (its close button; no tray is there to click Exit), which ends
+        /// Application.Run and raises ApplicationExit, as Exit does.</summary>
+        private static void Exit(Process monitor)
+        {
+            string window = Xdotool("search --name \"^" + MonitorTitle + "$\"").Split('\n')[0];
+            string[] size = Xdotool("getwindowgeometry " + window).Split('\n')[2].Split(':')[1].Trim().Split('x');
+            Xdotool("windowraise " + window);
+            Xdotool("mousemove --window " + window + " " + (int.Parse(size[0]) - 14) + " 11 click 1");
+            bool exited = monitor.WaitForExit(30000);
+            if (!exited)
+                monitor.Kill();
+            Assert.True(exited);
+        }
+
+        [Fact]
+        public void StartRunsOnLoadToItsEndAndTheTimerSendsTheFigures()
+        {
+            string log = ErrorLog();
+            ESSaverSingleton.Instance.IniWriteValue("Totals", "Temp", "");
+            Process monitor = Start();
+            var essaver = new ManagementWindow { Text = "ESSaver" };
+            try
+            {
+                essaver.Show();
+                Assert.True(WaitFor(() => essaver.CopyDataReceived, 15));
+                Assert.Equal(9, ESSaverSingleton.Instance.IniReadValue("Totals", "Temp").Split('|').Length);
+                Assert.Equal(log, ErrorLog());
+            }
+            finally
+            {
+                essaver.Dispose();
+                Exit(monitor);
+            }
+        }
+
+        [Fact]
+        public void ExitSavesOneUsageRowAndTheTotals()
+        {
+            ESSaverSingleton ess = ESSaverSingleton.Instance;
+            ess.IniWriteValue("Totals", "KWHTOTAL", "");
+            Process monitor = Start();
+            long rows = UsageRows();
+            Thread.Sleep(3000);
+            Exit(monitor);
+            Assert.Equal(rows + 1, UsageRows());
+            Assert.Matches(@"^\d+\.\d{4}$", ess.IniReadValue("Totals", "KWHTOTAL"));
+        }
+
+        [Fact]
+        public void LicenceForAnotherMachineIsRefused()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                using (SHA256 sha = SHA256.Create())
+                    File.WriteAllText(file, Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes("KEY-1|OTHER-MACHINE"))));
+                Assert.False(Crypt.RegistrationOK(file, "KEY-1", Environment.MachineName));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
