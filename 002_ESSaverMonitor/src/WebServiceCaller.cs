@@ -189,7 +189,7 @@ namespace ESSaverMonitor
             string ip = "";
             try
             {
-                string url = "http://checkip.dyndns.org/";
+                string url = Properties.Settings.Default.CheckIPAddress;
                 WebRequest req = WebRequest.Create(url);
                 using (WebResponse resp = req.GetResponse())
                 {

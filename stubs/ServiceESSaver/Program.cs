@@ -23,4 +23,7 @@ app.MapGet("/downloads/{name}", (string name, Store store) =>
     string path = store.PathOf(Path.GetFileName(name));
     return File.Exists(path) ? Results.File(path, "application/octet-stream", Path.GetFileName(path)) : Results.NotFound();
 });
+// The address check that WebServiceCaller.GetPublicIP reads ("Address: ..." before "</body>").
+app.MapGet("/checkip", (HttpContext http) => Results.Content(
+    "<html><head><title>Current IP Check</title></head><body>Current IP Address: " + http.Connection.RemoteIpAddress + "</body></html>", "text/html"));
 app.Run();

@@ -22,5 +22,14 @@ namespace ESSaverMonitor.Properties {
                 return ((string)(this["ESSaverMonitor_Obrino_ServiceESSaver"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://checkip.dyndns.org/")]
+        public string CheckIPAddress {
+            get {
+                return ((string)(this["CheckIPAddress"]));
+            }
+        }
     }
 }
