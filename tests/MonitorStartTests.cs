@@ -151,13 +151,15 @@ namespace Tests
         }
 
         [Fact]
-        public void LicenceForAnotherMachineIsRefused()
+        public void LicenceNotSignedByTheLicensorIsRefused()
         {
             string file = Path.GetTempFileName();
             try
             {
-                using (SHA256 sha = SHA256.Create())
-                    File.WriteAllText(file, Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes("KEY-1|OTHER-MACHINE"))));
+                // A licence for this key and this machine, but signed with a key of the test's own.
+                using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(2048))
+                    File.WriteAllText(file, Convert.ToBase64String(rsa.SignData(
+                        Encoding.UTF8.GetBytes("KEY-1|" + Environment.MachineName.ToUpperInvariant()), CryptoConfig.MapNameToOID("SHA256"))));
                 Assert.False(Crypt.RegistrationOK(file, "KEY-1", Environment.MachineName));
             }
             finally
