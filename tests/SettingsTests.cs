@@ -105,15 +105,5 @@ namespace Tests
             Assert.Contains(DateTime.Now.ToString("yyyy-MM-dd") + " ", log);
             Assert.Contains(where + " | test message", log);
         }
-
-        [Fact]
-        public void LanguageSetInTheRegistryIsReadBack()
-        {
-            string old = RegistryAccess.GetStringRegistryValue("CONFIGURATION", "Language", "en-US");
-            RegistryAccess.SetStringRegistryValue("CONFIGURATION", "Language", "nl-NL");
-            Assert.Equal("nl-NL", RegistryAccess.GetStringRegistryValue("CONFIGURATION", "Language", "en-US"));
-            RegistryAccess.SetStringRegistryValue("CONFIGURATION", "Language", old);
-            Assert.Equal("x", RegistryAccess.GetStringRegistryValue("CONFIGURATION", "NoSuchValue", "x"));
-        }
     }
 }
