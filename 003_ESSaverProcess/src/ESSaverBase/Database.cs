@@ -23,6 +23,14 @@ namespace ESSaverBase
 		public static int Execute(string sql, params object[] values)
 		{
 			using (SQLiteConnection connection = Open())
+			{
+				return Execute(connection, sql, values);
+			}
+		}
+
+		/// <summary>The same on a connection that is open already (within its transaction).</summary>
+		public static int Execute(SQLiteConnection connection, string sql, params object[] values)
+		{
 			using (SQLiteCommand command = Command(connection, sql, values))
 			{
 				return command.ExecuteNonQuery();

@@ -80,9 +80,10 @@ namespace ESSaverservice
 				foreach (Figures f in figures.Values)
 					if (f.Running)
 					{
-						f.KWh += f.Watt / 1000 * seconds / 3600;
+						double processKwh = f.Watt / 1000 * seconds / 3600;
+						f.KWh += processKwh;
 						f.Seconds += seconds;
-						kwh += f.Watt / 1000 * seconds / 3600;
+						kwh += processKwh;
 					}
 				TotalkWhUsage += kwh;
 				if (UserIdleTime.Instance.UserWasIdle)
@@ -131,8 +132,8 @@ namespace ESSaverservice
 							Figures f = p.Value;
 							long run = (long)f.Seconds, saved = (long)f.SavedSeconds;
 							KWHCarbonEuro used = functions.ConvertUsages(f.KWh), save = functions.ConvertUsages(f.SavedKWh);
-							Execute(connection, "INSERT OR IGNORE INTO tblProcessUsages (processname) VALUES (@p0)", p.Key);
-							Execute(connection, "UPDATE tblProcessUsages SET KWHUsed = KWHUsed + @p1, CarbonUsed = CarbonUsed + @p2, EuroUsed = EuroUsed + @p3, "
+							Database.Execute(connection, "INSERT OR IGNORE INTO tblProcessUsages (processname) VALUES (@p0)", p.Key);
+							Database.Execute(connection, "UPDATE tblProcessUsages SET KWHUsed = KWHUsed + @p1, CarbonUsed = CarbonUsed + @p2, EuroUsed = EuroUsed + @p3, "
 								+ "KWHSaved = KWHSaved + @p4, CarbonSaved = CarbonSaved + @p5, EuroSaved = EuroSaved + @p6, "
 								+ "RunSeconds = RunSeconds + @p7, SavedSeconds = SavedSeconds + @p8 WHERE processname = @p0",
 								p.Key, used.KWH, used.Carbon, used.Euro, save.KWH, save.Carbon, save.Euro, run, saved);
@@ -154,17 +155,6 @@ namespace ESSaverservice
 			if (!figures.TryGetValue(processName, out Figures f))
 				figures[processName] = f = new Figures();
 			return f;
-		}
-
-		private static void Execute(SQLiteConnection connection, string sql, params object[] values)
-		{
-			using (SQLiteCommand command = connection.CreateCommand())
-			{
-				command.CommandText = sql;
-				for (int i = 0; i < values.Length; i++)
-					command.Parameters.AddWithValue("@p" + i, values[i]);
-				command.ExecuteNonQuery();
-			}
 		}
 	}
 }
