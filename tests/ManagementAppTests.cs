@@ -3,17 +3,13 @@ using System.Windows.Forms;
 using ESSaver;
 using ESSaverBase;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests
 {
     public class ManagementAppTests
     {
         private readonly ESSaverSingleton ess = ESSaverSingleton.Instance;
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
 
         [Theory]
         [InlineData("en-US", "0.0123", "0.5000")]

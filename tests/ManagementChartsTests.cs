@@ -7,16 +7,12 @@ using ESSaverBase;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests
 {
     public class ManagementChartsTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void ShuttingDownAChosenProcessSetsItsShutdownDatum()
         {

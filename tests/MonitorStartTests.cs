@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -9,36 +8,18 @@ using System.Windows.Forms;
 using ESSaverBase;
 using ESSaverMonitor;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests
 {
     /// <summary>
     /// The monitor as a user starts it: `mono ESSaverMonitor.exe` in the program folder (Main, the splash,
     /// OnLoad, Application.Run), watched from outside through its windows, the INI file and the database.
+    /// The web-service stand-in runs at the address of the monitor's .config: the monitor reports its use to it
+    /// when it shows, and an unreachable service ends in a message box.
     /// </summary>
-    public class MonitorStartTests : IClassFixture<MonitorStartTests.WebService>
+    public class MonitorStartTests : IClassFixture<ServiceFixture>
     {
-        /// <summary>The web service stand-in at the address of the monitor's .config, with a data folder of its own.
-        /// The monitor reports its use to it when it shows; unreachable, that ends in a message box.</summary>
-        public class WebService : IDisposable
-        {
-            private readonly Process server;
-
-            public WebService()
-            {
-                string dll = Path.Combine(Application.StartupPath, "../stubs/ServiceESSaver/bin/Debug/net10.0/ServiceESSaver.dll");
-                string data = Path.Combine(Path.GetTempPath(), "essaver-service-" + Guid.NewGuid());
-                server = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --urls http://127.0.0.1:5080 --data " + data)
-                    { UseShellExecute = false, RedirectStandardOutput = true });
-                WaitFor(() => { try { new TcpClient("127.0.0.1", 5080).Close(); return true; } catch (SocketException) { return false; } }, 30);
-            }
-
-            public void Dispose()
-            {
-                server.Kill();
-            }
-        }
-
         private const string MonitorTitle = "ESSaver Monitor UNREGISTERED";
 
         /// <summary>The ESSaver window that the monitor's 2.5 s timer looks for; it keeps the WM_COPYDATA it gets.</summary>
@@ -51,17 +32,6 @@ namespace Tests
                 if (m.Msg == 0x004A)
                     CopyDataReceived = true;
                 base.WndProc(ref m);
-            }
-        }
-
-        private static string Xdotool(string arguments)
-        {
-            var info = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process p = Process.Start(info))
-            {
-                string output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return output.Trim();
             }
         }
 

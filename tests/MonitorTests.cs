@@ -5,16 +5,12 @@ using ESSaverBase;
 using ESSaverInfo;
 using ESSaverservice;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests
 {
     public class MonitorTests
     {
-        private static void Xdotool(string arguments)
-        {
-            Process.Start("xdotool", arguments).WaitForExit();
-        }
-
         [Fact]
         public void IdleSecondsGrowWithoutInputAndFallAfterInput()
         {
