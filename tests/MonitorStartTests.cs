@@ -72,18 +72,57 @@ namespace Tests
             return monitor;
         }
 
-        /// <summary>Closes the monitor's window (its close button; no tray is there to click Exit), which ends
-        /// Application.Run and raises ApplicationExit, as Exit does.</summary>
-        private static void Exit(Process monitor)
+        /// <summary>The first window of that title, once it shows.</summary>
+        private static string WaitForWindow(string title)
         {
-            string window = Xdotool("search --name \"^" + MonitorTitle + "$\"").Split('\n')[0];
+            string found = "";
+            Assert.True(WaitFor(() => (found = Xdotool("search --name \"^" + title + "$\"")) != "", 15));
+            return found.Split('\n')[0];
+        }
+
+        /// <summary>Width and height of an X window.</summary>
+        private static int[] Size(string window)
+        {
             string[] size = Xdotool("getwindowgeometry " + window).Split('\n')[2].Split(':')[1].Trim().Split('x');
-            Xdotool("windowraise " + window);
-            Xdotool("mousemove --window " + window + " " + (int.Parse(size[0]) - 14) + " 11 click 1");
+            return new[] { int.Parse(size[0]), int.Parse(size[1]) };
+        }
+
+        private static void WaitForExit(Process monitor)
+        {
             bool exited = monitor.WaitForExit(30000);
             if (!exited)
                 monitor.Kill();
             Assert.True(exited);
+        }
+
+        /// <summary>Closes the monitor's window (its close button, where no tray is there to click Exit), which ends
+        /// Application.Run and raises ApplicationExit, as Exit does.</summary>
+        private static void Exit(Process monitor)
+        {
+            string window = WaitForWindow(MonitorTitle);
+            Xdotool("windowraise " + window);
+            Xdotool("mousemove --window " + window + " " + (Size(window)[0] - 14) + " 11 click 1");
+            WaitForExit(monitor);
+        }
+
+        /// <summary>Exits as a user does with a tray on the display (trayer, at the right of its panel): right-click
+        /// the tray icon, Exit, Yes.</summary>
+        private static void ExitFromTray(Process monitor)
+        {
+            string panel = WaitForWindow("panel");
+            string menu = "";
+            Assert.True(WaitFor(() =>
+            {
+                Xdotool("mousemove --window " + panel + " " + (Size(panel)[0] - 13) + " 16 click 3");
+                Thread.Sleep(500);
+                return (menu = Xdotool("search --onlyvisible --name \"^Menu PopUp$\"")) != "";
+            }, 15));
+            menu = menu.Split('\n')[0];
+            Xdotool("mousemove --window " + menu + " 50 " + (Size(menu)[1] - 12) + " click 1");
+            string box = WaitForWindow("Close ESSaverMonitor");
+            int[] size = Size(box);
+            Xdotool("mousemove --window " + box + " " + (size[0] / 2 - 43) + " " + (size[1] - 22) + " click 1");
+            WaitForExit(monitor);
         }
 
         [Fact]
@@ -108,16 +147,28 @@ namespace Tests
         }
 
         [Fact]
-        public void ExitSavesOneUsageRowAndTheTotals()
+        public void ExitFromTheTrayMenuSavesOneUsageRowAndTheTotalsAndEnds()
         {
             ESSaverSingleton ess = ESSaverSingleton.Instance;
             ess.IniWriteValue("Totals", "KWHTOTAL", "");
-            Process monitor = Start();
-            long rows = UsageRows();
-            Thread.Sleep(3000);
-            Exit(monitor);
-            Assert.Equal(rows + 1, UsageRows());
-            Assert.Matches(@"^\d+\.\d{4}$", ess.IniReadValue("Totals", "KWHTOTAL"));
+            Process tray = Process.Start(new ProcessStartInfo("trayer",
+                "--edge bottom --align right --widthtype pixel --width 200 --heighttype pixel --height 32") { UseShellExecute = false });
+            try
+            {
+                WaitForWindow("panel");
+                Process monitor = Start();
+                long rows = UsageRows();
+                Thread.Sleep(3000);
+                ExitFromTray(monitor);
+                Assert.Equal(0, monitor.ExitCode);
+                Assert.Equal(rows + 1, UsageRows());
+                Assert.Matches(@"^\d+\.\d{4}$", ess.IniReadValue("Totals", "KWHTOTAL"));
+            }
+            finally
+            {
+                tray.Kill();
+                tray.WaitForExit();
+            }
         }
 
         [Fact]

@@ -136,7 +136,7 @@ namespace ESSaverMonitor
         /// <summary>
         /// Stops every timer before SaveValuesToDB, so no Elapsed handler changes counters while
         /// the final totals are written. The tray icon is switched back to the startup icon while
-        /// this runs.
+        /// this runs, and removed from the tray after the save.
         /// </summary>
         private void OnApplicationExit(object sender, EventArgs e)
         {
@@ -151,6 +151,7 @@ namespace ESSaverMonitor
                 timerenergyscheme.Enabled = false;
                 timerscheduler.Enabled = false;
                 SaveValuesToDB();
+                trayIcon.Dispose();
 
                 if (wmiEvent != null)
                     wmiEvent.StopWMI();
