@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Security.Cryptography;
@@ -168,6 +169,48 @@ namespace Tests
             {
                 tray.Kill();
                 tray.WaitForExit();
+            }
+        }
+
+        /// <summary>The "Windows Locked" entry of the occurrence log as "Times|Open", or "" before the first lock.</summary>
+        private static string LockedEntry()
+        {
+            DataTable rows = Database.Query("SELECT Times, Open FROM tblOccurances WHERE Occurance = @p0", "Windows Locked: Hibernation/Suspend");
+            return rows.Rows.Count == 0 ? "" : rows.Rows[0][0] + "|" + rows.Rows[0][1];
+        }
+
+        private static void Xset(string arguments)
+        {
+            Process.Start(new ProcessStartInfo("xset", arguments) { UseShellExecute = false }).WaitForExit();
+        }
+
+        [Fact]
+        public void ScreenSaverLocksAndUnlocksTheSessionAndUnlockEndsTheProcessesMarkedShutDown()
+        {
+            Xset("s reset");
+            Database.Execute("INSERT OR REPLACE INTO tblProcessUsages (processname, shutdowndatum) VALUES ('esslocked.exe', @p0)",
+                ESSaverSingleton.Instance.FormatESSaverDatetime(DateTime.Now, false));
+            Process monitor = Start();
+            // Started after the monitor's start, which ends the processes marked shut down too.
+            Process marked = StartAs("esslocked", "/bin/sleep", "120");
+            try
+            {
+                string before = LockedEntry();
+                int times = before == "" ? 0 : int.Parse(before.Split('|')[0]);
+                Xset("s activate");
+                Assert.True(WaitFor(() => LockedEntry() == (times + 1) + "|1", 15));
+                Assert.False(marked.HasExited);
+                Xset("s reset");
+                Assert.True(WaitFor(() => LockedEntry() == (times + 1) + "|0", 15));
+                Assert.True(marked.WaitForExit(5000));
+            }
+            finally
+            {
+                Xset("s reset");
+                if (!marked.HasExited)
+                    marked.Kill();
+                Database.Execute("DELETE FROM tblProcessUsages WHERE processname = 'esslocked.exe'");
+                Exit(monitor);
             }
         }
 

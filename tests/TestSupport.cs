@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -11,6 +12,14 @@ namespace Tests
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Starts a copy of a system program under another name, so that it is found by that name.</summary>
+        public static Process StartAs(string name, string program, string arguments)
+        {
+            string copy = Path.Combine(Path.GetTempPath(), name);
+            File.Copy(program, copy, true);
+            return Process.Start(new ProcessStartInfo(copy, arguments) { UseShellExecute = false });
         }
 
         /// <summary>Runs xdotool on the test display and returns what it printed.</summary>

@@ -7,20 +7,13 @@ using ESSaverBase;
 using ESSaverProcess;
 using ESSaverservice;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests
 {
     public class WmiTests
     {
         private const string Curve = "<Characteristics><CPU Description=\"test\"><Point Key=\"0\" Value=\"10\" /><Point Key=\"100\" Value=\"60\" /></CPU></Characteristics>";
-
-        /// <summary>Starts a copy of a system program under another name, so that it is found by that name.</summary>
-        private static Process StartAs(string name, string program, string arguments)
-        {
-            string copy = Path.Combine(Path.GetTempPath(), name);
-            File.Copy(program, copy, true);
-            return Process.Start(new ProcessStartInfo(copy, arguments) { UseShellExecute = false });
-        }
 
         [Fact]
         public void GetUsagesListsABusyProcessWithWatts()

@@ -4,7 +4,8 @@
  * - SendMessage: WM_COPYDATA goes to the other Mono WinForms process as a posted message (an X
  *   ClientMessage of type "_SWF_PostMessageAtom" carrying {client window, msg, wParam, lParam});
  *   lParam goes as 0, since a pointer does not cross processes. Other messages (such as
- *   WM_SYSCOMMAND/SC_MONITORPOWER) do nothing and return 0.
+ *   WM_SYSCOMMAND/SC_MONITORPOWER) do nothing and return 0. wtsapi32.c posts through the same
+ *   PostMonoMessage.
  * - GetLastInputInfo: the time of the last input, from the X server's idle time (XScreenSaver),
  *   on the clock of GetTickCount, which is Mono's Environment.TickCount (CLOCK_MONOTONIC ms).
  * - GetForegroundWindow, GetWindowText, GetWindowThreadProcessId: the focused top-level window
@@ -134,10 +135,11 @@ void *FindWindow(const char *className, const char *windowName)
 	return (void *)(uintptr_t)w;
 }
 
-intptr_t SendMessage(void *hwnd, unsigned msg, intptr_t wParam, intptr_t lParam)
+/* Posts msg to a window of a Mono WinForms process as that process's message loop takes a posted
+ * message. Also what wtsapi32.c posts its session changes with. */
+int PostMonoMessage(void *hwnd, unsigned msg, intptr_t wParam)
 {
-	(void)lParam;
-	if (msg != WM_COPYDATA || !hwnd || !enter())
+	if (!hwnd || !enter())
 		return 0;
 	/* Mono's WinForms names a form by its client window, the first child of the titled one. */
 	Window w = (Window)(uintptr_t)hwnd, *list, client = w;
@@ -161,6 +163,14 @@ intptr_t SendMessage(void *hwnd, unsigned msg, intptr_t wParam, intptr_t lParam)
 	XSync(dpy, False);
 	leave();
 	return ok ? 1 : 0;
+}
+
+intptr_t SendMessage(void *hwnd, unsigned msg, intptr_t wParam, intptr_t lParam)
+{
+	(void)lParam;
+	if (msg != WM_COPYDATA)
+		return 0;
+	return PostMonoMessage(hwnd, msg, wParam);
 }
 
 unsigned GetTickCount(void)
