@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -80,6 +81,66 @@ namespace Tests
             }
         }
     
+        [Fact]
+        public void EachUsbDeviceThatWmiServesReachesTblUsbAtThePortBudget()
+        {
+            // Two devices laid out in files as Linux shows them, which the WMI stand-in serves as Win32_USBHub.
+            string root = Path.Combine(Path.GetTempPath(), "wmi-usb-" + Guid.NewGuid().ToString("N"));
+            string[] names = { "Test Keyboard " + Guid.NewGuid(), "Test Mouse " + Guid.NewGuid() };
+            for (int i = 0; i < names.Length; i++)
+            {
+                string dir = Path.Combine(root, "sys/bus/usb/devices/1-" + (i + 1));
+                Directory.CreateDirectory(dir);
+                File.WriteAllText(Path.Combine(dir, "idVendor"), "046d\n");
+                File.WriteAllText(Path.Combine(dir, "idProduct"), "c01" + i + "\n");
+                File.WriteAllText(Path.Combine(dir, "product"), names[i] + "\n");
+            }
+            Environment.SetEnvironmentVariable("WMI_STANDIN_ROOT", root);
+            try
+            {
+                USBHandler usb = new USBMonitor().usbhandler;
+                System.Threading.Thread.Sleep(200);
+                Assert.True(usb.TotalkWhUsage > 0);
+                Assert.Equal(5.0, usb.CurrentWattUsage);
+                foreach (string name in names)
+                {
+                    DataRow row = Database.Query("SELECT Watt, TotalKWHUsed FROM tblUSB WHERE USBName = @p0", name).Rows[0];
+                    Assert.Equal(2.5, Convert.ToDouble(row["Watt"]));
+                    Assert.True(Convert.ToDouble(row["TotalKWHUsed"]) > 0);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WMI_STANDIN_ROOT", null);
+                foreach (string name in names)
+                    Database.Execute("DELETE FROM tblUSB WHERE USBName = @p0", name);
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void MonitorDetailsNamesTheMonitorsByTheirEdid()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "wmi-edid-" + Guid.NewGuid().ToString("N"));
+            string connector = Path.Combine(root, "sys/class/drm/card0-HDMI-A-1");
+            Directory.CreateDirectory(connector);
+            // A 128-byte EDID whose second descriptor is the monitor name (tag 0xFC), ended by a line feed.
+            var edid = new byte[128];
+            edid[72 + 3] = 0xFC;
+            System.Text.Encoding.ASCII.GetBytes("TEST MONITOR\n").CopyTo(edid, 72 + 5);
+            File.WriteAllBytes(Path.Combine(connector, "edid"), edid);
+            Environment.SetEnvironmentVariable("WMI_STANDIN_ROOT", root);
+            try
+            {
+                Assert.Equal("TEST MONITOR", new MonitorDetails().GetMonitorDetails().Model);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("WMI_STANDIN_ROOT", null);
+                Directory.Delete(root, true);
+            }
+        }
+
         [Fact]
         public void AShutDownProcessSavesItsAverageWattsWhileItIsOff()
         {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 
 namespace System.Management
@@ -37,6 +38,7 @@ namespace System.Management
 				case "wmi:wmimonitorbrightnessmethods": return Backlights();
 				case "wmi:msndis_80211_receivedsignalstrength": return Wireless();
 				case "wmi:batterystatus": return Batteries();
+				case "wmi:wmimonitorid": return MonitorIds();
 				default: throw new ManagementException("Invalid class");
 			}
 		}
@@ -227,6 +229,31 @@ namespace System.Management
 				string[] f = line.Split(new[] { ' ', ':' }, StringSplitOptions.RemoveEmptyEntries);
 				int level = (int)double.Parse(f[3].TrimEnd('.'), CultureInfo.InvariantCulture);
 				list.Add(New("MSNdis_80211_ReceivedSignalStrength", f[0], "InstanceName", f[0], "Active", true, "Ndis80211ReceivedSignalStrength", level));
+			}
+			return list;
+		}
+
+		/// <summary>The monitors whose EDID /sys/class/drm has: UserFriendlyName is the text of the monitor-name
+		/// descriptor (tag 0xFC) as 13 UInt16 character codes, zeros after the name.</summary>
+		private static List<ManagementObject> MonitorIds()
+		{
+			var list = new List<ManagementObject>();
+			foreach (string connector in Folders("/sys/class/drm"))
+			{
+				string file = Sys("/sys/class/drm/" + connector + "/edid");
+				byte[] edid = File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+				if (edid.Length < 128)
+					continue;
+				var name = new ushort[13];
+				// The four 18-byte descriptors start at byte 54; a display descriptor starts with 0, 0, 0, tag.
+				for (int offset = 54; offset < 126; offset += 18)
+					if (edid[offset] == 0 && edid[offset + 1] == 0 && edid[offset + 2] == 0 && edid[offset + 3] == 0xFC)
+					{
+						string text = Encoding.ASCII.GetString(edid, offset + 5, 13).Split('\n')[0].Trim();
+						for (int i = 0; i < text.Length; i++)
+							name[i] = text[i];
+					}
+				list.Add(New("WmiMonitorID", connector, "InstanceName", connector, "Active", true, "UserFriendlyName", name));
 			}
 			return list;
 		}

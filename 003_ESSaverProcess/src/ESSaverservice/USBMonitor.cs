@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
+using System.Management;
 using ESSaverBase;
 
 namespace ESSaverservice
@@ -12,13 +12,13 @@ namespace ESSaverservice
 	}
 
 	/// <summary>
-	/// The USB devices present (/sys/bus/usb/devices), each drawing the power it asks of the bus (bMaxPower
-	/// at 5 V). Reading TotalkWhUsage adds each device's kWh since the last reading to its row in tblUSB.
+	/// The USB devices present (WMI's Win32_USBHub), each a row of tblUSB named from its Name. Windows's WMI gives no
+	/// power figure for a USB device, so each counts the USB 2.0 port budget: 500 mA at 5 V, 2.5 W. Reading
+	/// TotalkWhUsage adds each device's kWh since the last reading to its row in tblUSB.
 	/// </summary>
 	public class USBHandler
 	{
-		private const string DevicesFolder = "/sys/bus/usb/devices";
-		private const double BusVolt = 5.0;
+		private const double PortWatt = 0.5 * 5.0;
 		private double totalkWhUsage;
 		private DateTime lastUpdate = DateTime.Now;
 
@@ -36,23 +36,14 @@ namespace ESSaverservice
 			}
 		}
 
-		/// <summary>Name (product and bus position) and watts of each device.</summary>
+		/// <summary>Name and watts of the devices; devices of the same name share their row.</summary>
 		private static Dictionary<string, double> Devices()
 		{
-			var devices = new Dictionary<string, double>();
-			if (!Directory.Exists(DevicesFolder))
-				return devices;
-			foreach (string folder in Directory.GetDirectories(DevicesFolder))
+			using (var searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT Name FROM Win32_USBHub"))
 			{
-				string product = Path.Combine(folder, "product");
-				string maxPower = Path.Combine(folder, "bMaxPower");
-				if (!File.Exists(product) || !File.Exists(maxPower))
-					continue;
-				string milliAmpere = new string(File.ReadAllText(maxPower).TakeWhile(char.IsDigit).ToArray());
-				double watt = milliAmpere.Length == 0 ? 0 : int.Parse(milliAmpere) / 1000.0 * BusVolt;
-				devices[File.ReadAllText(product).Trim() + " (" + Path.GetFileName(folder) + ")"] = watt;
+				return searcher.Get().Cast<ManagementBaseObject>().GroupBy(d => Convert.ToString(d["Name"]))
+					.ToDictionary(g => g.Key, g => g.Count() * PortWatt);
 			}
-			return devices;
 		}
 
 		private void Update()
