@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ESSaver;
 using ESSaverBase;
+using Syncfusion.Windows.Forms.Chart;
 using Syncfusion.Windows.Forms.Grid;
 using Syncfusion.Windows.Forms.Tools;
 using Xunit;
@@ -56,6 +57,39 @@ namespace Tests
                 chooser.Dispose();
                 Database.Execute("DELETE FROM tblProcessUsages WHERE processname = @p0", name);
                 Database.Execute("DELETE FROM tblOccurances WHERE Occurance LIKE @p0", "Proces: " + name + "%");
+            }
+        }
+
+        [Fact]
+        public void CharacteristicsChartDrawsCpuMemoryAndGraphicsInTheChosenType()
+        {
+            ESSaverSingleton ess = ESSaverSingleton.Instance;
+            string cpu = ess.CPUType;
+            ess.CPUType = "ChartTests CPU";
+            new Characteristics().GetCharacteristics(ess.CPUType, "<Characteristics><CPU Description=\"c\"><Point Key=\"0\" Value=\"10\" /><Point Key=\"100\" Value=\"60\" /></CPU>"
+                + "<Memory Description=\"m\"><Point Key=\"400\" Value=\"250\" /></Memory><Graphic Description=\"g\"><Point Key=\"100\" Value=\"40\" /></Graphic></Characteristics>");
+            // As ESSaver.exe's Characteristics menu opens it (there as a dialog).
+            var form = new FrmCharacteristics();
+            try
+            {
+                form.Show();
+                ChartControl chart = Find<ChartControl>(form, "chartControl1");
+                Assert.Equal(new[] { "CPU c", "Memory (* 100 megabytes) m", "Graphics g" }, chart.Series.Select(x => x.Name));
+                Assert.Equal(new[] { 2, 1, 1 }, chart.Series.Select(x => x.Points.Count));
+                // Memory plots in hundreds of megabytes and tenths of its value.
+                Assert.Equal(4, chart.Series[1].Points[0].X);
+                Assert.Equal(25, chart.Series[1].Points[0].Y);
+                Assert.All(chart.Series, x => Assert.Equal(ChartSeriesType.StepArea, x.Type));
+
+                Find<ComboBox>(form, "comboBoxChartType").SelectedItem = ChartSeriesType.Line;
+                Assert.All(chart.Series, x => Assert.Equal(ChartSeriesType.Line, x.Type));
+            }
+            finally
+            {
+                form.Dispose();
+                new Characteristics().DeleteOldCharacteristics(ess.CPUType);
+                ess.CPUType = cpu;
+                XmlCharacterisations.Instance.LoadCharacterisation();
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -22,6 +23,12 @@ namespace Tests
     public class MonitorStartTests : IClassFixture<ServiceFixture>
     {
         private const string MonitorTitle = "ESSaver Monitor UNREGISTERED";
+        private readonly ServiceFixture service;
+
+        public MonitorStartTests(ServiceFixture service)
+        {
+            this.service = service;
+        }
 
         /// <summary>The ESSaver window that the monitor's 2.5 s timer looks for; it keeps the WM_COPYDATA it gets.</summary>
         private class ManagementWindow : Form
@@ -126,10 +133,18 @@ namespace Tests
             WaitForExit(monitor);
         }
 
+        /// <summary>The usage reports that the stand-in keeps, one JSON object each.</summary>
+        private string[] Reports()
+        {
+            string file = Path.Combine(service.DataFolder, "kept/reports.json");
+            return File.Exists(file) ? File.ReadAllText(file).Split('{').Skip(1).ToArray() : new string[0];
+        }
+
         [Fact]
-        public void StartRunsOnLoadToItsEndAndTheTimerSendsTheFigures()
+        public void StartRunsOnLoadToItsEndReportsItsUseAndTheTimerSendsTheFigures()
         {
             string log = ErrorLog();
+            int reports = Reports().Length;
             ESSaverSingleton.Instance.IniWriteValue("Totals", "Temp", "");
             Process monitor = Start();
             var essaver = new ManagementWindow { Text = "ESSaver" };
@@ -138,6 +153,9 @@ namespace Tests
                 essaver.Show();
                 Assert.True(WaitFor(() => essaver.CopyDataReceived, 15));
                 Assert.Equal(9, ESSaverSingleton.Instance.IniReadValue("Totals", "Temp").Split('|').Length);
+                Assert.True(WaitFor(() => Reports().Length == reports + 1, 15));
+                Assert.Contains("\"ComputerName\": \"" + Environment.MachineName + "\"", Reports().Last());
+                Assert.Contains("\"Version\": \"1.0.0.0\"", Reports().Last());
                 Assert.Equal(log, ErrorLog());
             }
             finally

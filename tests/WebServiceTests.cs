@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -73,6 +74,40 @@ namespace Tests
             Assert.Equal("ADMINISTRATOR", caller.GetRights("00000000-0000-0000-0000-00000000a001"));
             Assert.Equal("USER", caller.GetRights("an-unknown-machine"));
             Assert.Equal("10|60", caller.GetMinMaxSaveValue("Example Organisation"));
+        }
+
+        [Fact]
+        public void ANewerVersionIsOfferedAndDownloadSavesTheInstaller()
+        {
+            string versionFile = Path.Combine(service.DataFolder, "version.json");
+            string current = File.ReadAllText(versionFile);
+            string installer = Path.Combine(Application.StartupPath, "essaver.msi");
+            var update = new FrmUpdate("machine-1");
+            // "Download Complete" (or "Download failed") is a message box: OK it when it shows.
+            var user = new System.Windows.Forms.Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("Download ")).ToList())
+                    open.Close();
+            };
+            try
+            {
+                Assert.False(new WebServiceCaller().CheckVersion(""));
+                File.WriteAllText(versionFile, current.Replace("01.00.00.00", "01.00.00.01"));
+                Assert.True(new WebServiceCaller().CheckVersion(""));
+
+                update.Show();
+                user.Start();
+                update.Controls.OfType<Button>().Single(b => b.Text == "Download").PerformClick();
+                Assert.Equal(File.ReadAllBytes(Path.Combine(service.DataFolder, "essaver.msi")), File.ReadAllBytes(installer));
+            }
+            finally
+            {
+                user.Dispose();
+                update.Dispose();
+                File.WriteAllText(versionFile, current);
+                File.Delete(installer);
+            }
         }
 
         [Fact]
