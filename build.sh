@@ -8,8 +8,9 @@ dotnet build ESSaver.slnx -nologo -v q -clp:ErrorsOnly
 dotnet build stubs/ServiceESSaver -nologo -v q -clp:ErrorsOnly
 mkdir -p bin/Resources
 # Windows DLLs that the code calls: the stand-in library stubs/win32 (mapped in each program's .config).
+# -z nodelete: Mono unloads the library at exit, while the session watcher's thread may still run in it.
 if ls stubs/win32/*.c >/dev/null 2>&1; then
-  gcc -shared -fPIC -O2 -o bin/libwin32stub.so stubs/win32/*.c -lX11 -lXss -lXRes -ldl
+  gcc -shared -fPIC -O2 -Wl,-z,nodelete -o bin/libwin32stub.so stubs/win32/*.c -lX11 -lXss -lXRes -ldl
 fi
 # The string tables: the neutral table and the en-US table that the code checks for.
 if [ -f 003_ESSaverProcess/Resources/resource.txt ]; then
