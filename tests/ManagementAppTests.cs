@@ -43,12 +43,7 @@ namespace Tests
             string saved = ess.IniReadValue("CONFIGURATION", "RefreshHardware");
             var form = new FrmConfiguration();
             // The handler confirms with a message box: close it when it shows.
-            var closer = new Timer { Interval = 200 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                    open.Close();
-            };
+            Timer closer = Closer(f => f != form);
             try
             {
                 form.Show();

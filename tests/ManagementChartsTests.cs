@@ -63,14 +63,10 @@ namespace Tests
         [Fact]
         public void CharacteristicsChartDrawsCpuMemoryAndGraphicsInTheChosenType()
         {
-            ESSaverSingleton ess = ESSaverSingleton.Instance;
-            string cpu = ess.CPUType;
-            ess.CPUType = "ChartTests CPU";
-            new Characteristics().GetCharacteristics(ess.CPUType, "<Characteristics><CPU Description=\"c\"><Point Key=\"0\" Value=\"10\" /><Point Key=\"100\" Value=\"60\" /></CPU>"
-                + "<Memory Description=\"m\"><Point Key=\"400\" Value=\"250\" /></Memory><Graphic Description=\"g\"><Point Key=\"100\" Value=\"40\" /></Graphic></Characteristics>");
+            using (new TestCpu("ChartTests CPU", "<Characteristics><CPU Description=\"c\"><Point Key=\"0\" Value=\"10\" /><Point Key=\"100\" Value=\"60\" /></CPU>"
+                + "<Memory Description=\"m\"><Point Key=\"400\" Value=\"250\" /></Memory><Graphic Description=\"g\"><Point Key=\"100\" Value=\"40\" /></Graphic></Characteristics>"))
             // As ESSaver.exe's Characteristics menu opens it (there as a dialog).
-            var form = new FrmCharacteristics();
-            try
+            using (var form = new FrmCharacteristics())
             {
                 form.Show();
                 ChartControl chart = Find<ChartControl>(form, "chartControl1");
@@ -83,13 +79,6 @@ namespace Tests
 
                 Find<ComboBox>(form, "comboBoxChartType").SelectedItem = ChartSeriesType.Line;
                 Assert.All(chart.Series, x => Assert.Equal(ChartSeriesType.Line, x.Type));
-            }
-            finally
-            {
-                form.Dispose();
-                new Characteristics().DeleteOldCharacteristics(ess.CPUType);
-                ess.CPUType = cpu;
-                XmlCharacterisations.Instance.LoadCharacterisation();
             }
         }
 

@@ -1,7 +1,9 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ESSaverBase;
 
 namespace Tests
 {
@@ -22,6 +24,18 @@ namespace Tests
             return Process.Start(new ProcessStartInfo(copy, arguments) { UseShellExecute = false });
         }
 
+        /// <summary>A timer that closes the open forms that match, such as a handler's message boxes, once started.</summary>
+        public static Timer Closer(Func<Form, bool> which)
+        {
+            var closer = new Timer { Interval = 200 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(which).ToList())
+                    open.Close();
+            };
+            return closer;
+        }
+
         /// <summary>Runs xdotool on the test display and returns what it printed.</summary>
         public static string Xdotool(string arguments)
         {
@@ -32,6 +46,27 @@ namespace Tests
                 p.WaitForExit();
                 return output.Trim();
             }
+        }
+    }
+
+    /// <summary>Gives this machine a CPU type of its own with these characteristics (as the web service sends them),
+    /// until Dispose deletes them and puts the CPU type back.</summary>
+    internal sealed class TestCpu : IDisposable
+    {
+        private readonly string saved = ESSaverSingleton.Instance.CPUType;
+
+        public TestCpu(string cpuType, string xml)
+        {
+            ESSaverSingleton.Instance.CPUType = cpuType;
+            new Characteristics().GetCharacteristics(cpuType, xml);
+            XmlCharacterisations.Instance.LoadCharacterisation();
+        }
+
+        public void Dispose()
+        {
+            new Characteristics().DeleteOldCharacteristics(ESSaverSingleton.Instance.CPUType);
+            ESSaverSingleton.Instance.CPUType = saved;
+            XmlCharacterisations.Instance.LoadCharacterisation();
         }
     }
 }

@@ -84,12 +84,7 @@ namespace Tests
             string installer = Path.Combine(Application.StartupPath, "essaver.msi");
             var update = new FrmUpdate("machine-1");
             // "Download Complete" (or "Download failed") is a message box: OK it when it shows.
-            var user = new System.Windows.Forms.Timer { Interval = 200 };
-            user.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Text.StartsWith("Download ")).ToList())
-                    open.Close();
-            };
+            System.Windows.Forms.Timer user = TestSupport.Closer(f => f.Text.StartsWith("Download "));
             try
             {
                 Assert.False(new WebServiceCaller().CheckVersion(""));

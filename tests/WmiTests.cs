@@ -19,25 +19,20 @@ namespace Tests
         [Fact]
         public void GetUsagesListsABusyProcessWithWatts()
         {
-            ESSaverSingleton ess = ESSaverSingleton.Instance;
-            string cpu = ess.CPUType;
-            ess.CPUType = "WmiTests CPU";
-            new Characteristics().GetCharacteristics(ess.CPUType, Curve);
-            XmlCharacterisations.Instance.LoadCharacterisation();
-            Process busy = StartAs("essbusy", "/bin/sh", "-c 'while :; do :; done'");
-            try
+            using (new TestCpu("WmiTests CPU", Curve))
             {
-                System.Threading.Thread.Sleep(500);
-                WMIProcessCounters.Instance.GetUsages(out ArrayList list);
-                WMIProcessData data = list.Cast<WMIProcessData>().Single(p => p.ProcessName == "essbusy.exe");
-                Assert.True(data.Watt > 0);
-            }
-            finally
-            {
-                busy.Kill();
-                new Characteristics().DeleteOldCharacteristics(ess.CPUType);
-                ess.CPUType = cpu;
-                XmlCharacterisations.Instance.LoadCharacterisation();
+                Process busy = StartAs("essbusy", "/bin/sh", "-c 'while :; do :; done'");
+                try
+                {
+                    System.Threading.Thread.Sleep(500);
+                    WMIProcessCounters.Instance.GetUsages(out ArrayList list);
+                    WMIProcessData data = list.Cast<WMIProcessData>().Single(p => p.ProcessName == "essbusy.exe");
+                    Assert.True(data.Watt > 0);
+                }
+                finally
+                {
+                    busy.Kill();
+                }
             }
         }
 
