@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -34,6 +35,10 @@ namespace Tests
                 Assert.Equal($"{62 * ess.SavingsPotential / 100.0:0.00} kWh", Field<Label>(form, "lblSavedEnergy").Text);
                 Assert.Equal("17 minutes", Field<Label>(form, "lblDisplay").Text);
                 Assert.Contains("-change -monitor-timeout-ac 17", File.ReadAllText(log));
+                // 86 to 89 take the band of 80 to 85.
+                Field<ColorSlider>(form, "colorSliderSave").Value = 87;
+                Assert.Equal("3 minutes", Field<Label>(form, "lblDisplay").Text);
+                Field<ColorSlider>(form, "colorSliderSave").Value = 62;
 
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
 
@@ -51,13 +56,18 @@ namespace Tests
         }
 
         [Fact]
-        public void PrintDashboardShowsTheStepOfTheSliderValue()
+        public void PrintDashboardShowsTheStepOfTheSliderValueAndSavesMoreTowardsSaveMore()
         {
             using (var form = new FrmPrintCenter())
             {
                 form.Show();
-                Field<ColorSlider>(form, "colorSliderSave").Value = 7;
+                ColorSlider slider = Field<ColorSlider>(form, "colorSliderSave");
+                Func<double> euros = () => double.Parse(Field<Label>(form, "lblEuroSave").Text.Trim('€', ' ').Replace(',', '.'), CultureInfo.InvariantCulture);
+                slider.Value = 3;
+                double lower = euros();
+                slider.Value = 7;
                 Assert.Equal("Stap 4", Field<Label>(form, "lblSaveAmount").Text);
+                Assert.True(euros() > lower);
             }
         }
     }

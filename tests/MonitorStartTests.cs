@@ -43,19 +43,6 @@ namespace Tests
             }
         }
 
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                    return false;
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            return true;
-        }
-
         private static string ErrorLog()
         {
             string file = Path.Combine(Application.StartupPath, "ESSaverError.log");

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Threading;
 using ESSaverBase;
 using ESSaverInfo;
+using ESSaverMonitor;
 using ESSaverservice;
 using Xunit;
 using static Tests.TestSupport;
@@ -25,28 +26,44 @@ namespace Tests
         }
 
         [Fact]
-        public void ReturnFromIdleAfterProcessEnergySchemeAddsTheSuspendedTime()
+        public void ReturnFromIdleAfterProcessEnergySchemeAddsTheSuspendedTimeAndItsSaving()
         {
-            // As FrmMonitorMain.timerenergyscheme_Elapsed: latch the idle period, run the scheme, and on input
-            // take the time since SuspendTime and clear the latch.
+            // FrmMonitorMain.timerenergyscheme_Elapsed, after it latched the idle period and ran the scheme: on input
+            // it logs the time since SuspendTime, adds its saving and clears the latch.
             UserIdleTime idle = UserIdleTime.Instance;
             EnergySchemeMonitor scheme = EnergySchemeMonitor.Instance;
+            ESSaverSingleton ess = ESSaverSingleton.Instance;
             Func<long> loggedSeconds = () => (long)Database.Query(
                 "SELECT COALESCE(SUM(Seconds), 0) FROM tblOccurances WHERE Occurance = 'Suspended Display'").Rows[0][0];
             long logged = loggedSeconds();
             int savingsTime = idle.SavingsTime;
-            idle.UserWasIdle = true;
-            scheme.ProcessEnergyScheme();
-            Assert.Equal(0, scheme.CurrentWattUsage);
-            Thread.Sleep(2500);
-            Xdotool("mousemove 30 30");
-            Assert.Equal(ESSaverSingleton.Instance.PowerPCMonitor, scheme.CurrentWattUsage);
-            TimeSpan ts = DateTime.Now - scheme.SuspendTime;
-            KWHCarbonEuro kce = ESSaverFunctions.Instance.CalculateSavings(ts.TotalSeconds, ESSaverSingleton.Instance.PowerPCMonitor);
-            OccuranceLog.Instance.FindAddUpdateOccuranceSQlite("Suspended Display", Convert.ToInt32(ts.TotalSeconds), kce.KWH, kce.Carbon, kce.Euro, true);
-            idle.UserWasIdle = false;
-            Assert.Equal((int)ts.TotalSeconds, idle.SavingsTime - savingsTime);
-            Assert.Equal(Convert.ToInt32(ts.TotalSeconds), loggedSeconds() - logged);
+            double saved = scheme.TotalkWhSaved;
+            int displayTime = ess.PowerDownDisplayTime;
+            try
+            {
+                ess.PowerDownDisplayTime = 10;
+                idle.UserWasIdle = true;
+                scheme.ProcessEnergyScheme();
+                Assert.Equal(0, scheme.CurrentWattUsage);
+                Thread.Sleep(2500);
+                Xdotool("mousemove 30 30");
+                Assert.Equal(ess.PowerPCMonitor, scheme.CurrentWattUsage);
+                TimeSpan ts = DateTime.Now - scheme.SuspendTime;
+                using (FrmMonitorMain monitor = MonitorForm(TimeSpan.Zero))
+                    Call(monitor, "timerenergyscheme_Elapsed", null, EventArgs.Empty);
+
+                Assert.False(idle.UserWasIdle);
+                Assert.InRange(idle.SavingsTime - savingsTime, (int)ts.TotalSeconds, (int)ts.TotalSeconds + 1);
+                // The handler logs 0 to 13 seconds more.
+                long seconds = loggedSeconds() - logged;
+                Assert.InRange(seconds, Convert.ToInt32(ts.TotalSeconds), Convert.ToInt32(ts.TotalSeconds) + 14);
+                Assert.InRange(scheme.TotalkWhSaved - saved, ESSaverFunctions.Instance.CalculateSavings(seconds - 1, ess.PowerPCMonitor).KWH,
+                    ESSaverFunctions.Instance.CalculateSavings(seconds + 1, ess.PowerPCMonitor).KWH);
+            }
+            finally
+            {
+                ess.PowerDownDisplayTime = displayTime;
+            }
         }
 
         [Fact]

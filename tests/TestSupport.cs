@@ -2,8 +2,12 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ESSaverBase;
+using ESSaverMonitor;
+using ESSaverservice;
+using ESSaverWMI;
 
 namespace Tests
 {
@@ -34,6 +38,48 @@ namespace Tests
                     open.Close();
             };
             return closer;
+        }
+
+        /// <summary>The monitor's main form with the monitors that its OnLoad gives it, and a window (StartDateTime)
+        /// that began that long ago, without the rest of its start (the tray, the timers, the web service).</summary>
+        public static FrmMonitorMain MonitorForm(TimeSpan window)
+        {
+            ESSaverSingleton ess = ESSaverSingleton.Instance;
+            var form = new FrmMonitorMain
+            {
+                essaversingleton = ess, useridletime = UserIdleTime.Instance, usages = Usages.Instance,
+                energyscheme = EnergySchemeMonitor.Instance, processmonitor = ProcessMonitor.Instance, wmi = WMI.Instance,
+                userprocessmonitor = new UserProcessMonitor(ess.Threshold),
+            };
+            SetField(form, "screenmonitor", new ScreenMonitor(ess.PowerPCMonitor));
+            SetField(form, "wmiEvent", WMIEvent.Instance);
+            SetField(form, "StartDateTime", DateTime.Now - window);
+            return form;
+        }
+
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        /// <summary>Calls a private method, such as a handler, as its event would.</summary>
+        public static void Call(object target, string name, params object[] arguments)
+        {
+            target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
+        }
+
+        /// <summary>Keeps the messages going until the condition holds, or the seconds have passed.</summary>
+        public static bool WaitFor(Func<bool> condition, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                    return false;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            return true;
         }
 
         /// <summary>Runs xdotool on the test display and returns what it printed.</summary>

@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using ESSaverBase;
 using ESSaverMonitor;
 using ESSaverProcess;
 using Xunit;
@@ -56,6 +59,7 @@ namespace Tests
             {
                 UserName = "tester", Organisation = "Example Organisation", ESSaverSerialNumber = "0", MachineID = "machine-1",
                 ESSaverDate = "2026-12-14 10:00:00", MonitorTime = 3600, SavingsTime = 60, IdleTime = 120, KWH = 0.25,
+                KWHHardwareSaved = 0.125,
             };
             string answer = new WebServiceCaller().UploadStatistics(erf, "machine-1");
 
@@ -64,6 +68,32 @@ namespace Tests
             Assert.Contains("\"MachineGUID\": \"machine-1\"", kept);
             Assert.Contains("\"UserName\": \"tester\"", kept);
             Assert.Contains("\"MonitorTime\": \"3600\"", kept);
+            Assert.Contains("\"KWHHardwareSaved\": \"0.125000000\"", kept);
+        }
+
+        [Fact]
+        public void AnUploadThatFailsLeavesTheRowsUnsent()
+        {
+            var settings = (ApplicationSettingsBase)typeof(WebServiceCaller).Assembly.GetType("ESSaverMonitor.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            const string service = "ESSaverMonitor_Obrino_ServiceESSaver";
+            object address = settings[service];
+            int monitorTime = new Random().Next(100000, 900000);
+            Usages.Instance.AddUsage(0.5, 0.2, 0.1, 0.5, 0.3, 0.05, monitorTime, 60, 30, 0.05);
+            Func<long> unsent = () => (long)Database.Query("SELECT COUNT(*) FROM tblusages WHERE senttoweb = 0").Rows[0][0];
+            long before = unsent();
+            try
+            {
+                // Nothing listens there.
+                settings[service] = "http://127.0.0.1:9/serviceessaver.asmx";
+                new WebServiceCaller().SendNotSentUsages();
+                Assert.Equal(before, unsent());
+            }
+            finally
+            {
+                settings[service] = address;
+                Database.Execute("DELETE FROM tblusages WHERE monitortime = @p0", monitorTime);
+            }
         }
 
         [Fact]
@@ -77,29 +107,48 @@ namespace Tests
         }
 
         [Fact]
-        public void ANewerVersionIsOfferedAndDownloadSavesTheInstaller()
+        public void ANewerVersionIsOfferedAndDownloadSavesTheInstallerOrSaysThatItFailed()
         {
             string versionFile = Path.Combine(service.DataFolder, "version.json");
             string current = File.ReadAllText(versionFile);
             string installer = Path.Combine(Application.StartupPath, "essaver.msi");
-            var update = new FrmUpdate("machine-1");
-            // "Download Complete" (or "Download failed") is a message box: OK it when it shows.
-            System.Windows.Forms.Timer user = TestSupport.Closer(f => f.Text.StartsWith("Download "));
+            // "Download Complete" or "Download failed" is a message box: OK it when it shows, and keep its title.
+            var told = new List<string>();
+            System.Windows.Forms.Timer user = TestSupport.Closer(f =>
+            {
+                if (!f.Text.StartsWith("Download "))
+                    return false;
+                told.Add(f.Text);
+                return true;
+            });
+            Action download = () =>
+            {
+                int before = told.Count;
+                using (var update = new FrmUpdate("machine-1"))
+                {
+                    update.Show();
+                    update.Controls.OfType<Button>().Single(b => b.Text == "Download").PerformClick();
+                }
+                Assert.True(TestSupport.WaitFor(() => told.Count > before, 15));
+            };
             try
             {
                 Assert.False(new WebServiceCaller().CheckVersion(""));
-                File.WriteAllText(versionFile, current.Replace("01.00.00.00", "01.00.00.01"));
+                File.WriteAllText(versionFile, current.Replace("1.0.0.0", "1.0.0.1"));
                 Assert.True(new WebServiceCaller().CheckVersion(""));
 
-                update.Show();
                 user.Start();
-                update.Controls.OfType<Button>().Single(b => b.Text == "Download").PerformClick();
+                download();
                 Assert.Equal(File.ReadAllBytes(Path.Combine(service.DataFolder, "essaver.msi")), File.ReadAllBytes(installer));
+                Assert.Equal("Download Complete", told.Last());
+
+                File.WriteAllText(versionFile, current.Replace("essaver.msi", "missing.msi"));
+                download();
+                Assert.Equal("Download failed", told.Last());
             }
             finally
             {
                 user.Dispose();
-                update.Dispose();
                 File.WriteAllText(versionFile, current);
                 File.Delete(installer);
             }

@@ -1008,11 +1008,11 @@ namespace ESSaverMonitor
 					int num2 = 100;
 					// Maps the save level to a brightness percentage. For example, 5 gives 100, 15
 					// gives 95, 55 gives 75 and 95 gives 50.
-					num2 = ((saveValue < 10) ? 100 : ((saveValue > 10 && saveValue < 20) ? 95 : ((saveValue > 20 && saveValue < 30) ? 90 : ((saveValue > 30 && saveValue < 40) ? 85 : ((saveValue > 40 && saveValue < 50) ? 80 : ((saveValue > 50 && saveValue < 60) ? 75 : ((saveValue > 60 && saveValue < 70) ? 70 : ((saveValue > 70 && saveValue < 80) ? 65 : ((saveValue > 80 && saveValue < 90) ? 60 : ((saveValue > 90 && saveValue < 100) ? 50 : num2))))))))));
+					num2 = ((saveValue < 10) ? 100 : ((saveValue >= 10 && saveValue < 20) ? 95 : ((saveValue >= 20 && saveValue < 30) ? 90 : ((saveValue >= 30 && saveValue < 40) ? 85 : ((saveValue >= 40 && saveValue < 50) ? 80 : ((saveValue >= 50 && saveValue < 60) ? 75 : ((saveValue >= 60 && saveValue < 70) ? 70 : ((saveValue >= 70 && saveValue < 80) ? 65 : ((saveValue >= 80 && saveValue < 90) ? 60 : ((saveValue >= 90 && saveValue <= 100) ? 50 : num2))))))))));
 					ManagementScope scope = new ManagementScope("root\\WMI");
 					SelectQuery query = new SelectQuery("WmiMonitorBrightnessMethods");
-					ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
-					ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
+					using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+					using ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
 					foreach (ManagementObject item in objectCollection)
 					{
 						ManagementObject managementObject = item;
@@ -1028,8 +1028,6 @@ namespace ESSaverMonitor
 						// Only the first monitor returned by WMI is adjusted.
 						break;
 					}
-					managementObjectSearcher.Dispose();
-					objectCollection.Dispose();
 					num = num2;
 				}
 
@@ -1459,6 +1457,10 @@ namespace ESSaverMonitor
 				case 83:
 				case 84:
 				case 85:
+				case 86:
+				case 87:
+				case 88:
+				case 89:
 					lblUSB.Text = "4";
 					lblDisplay.Text = "3";
 					lblDimDisplay.Text = "2";
@@ -1506,39 +1508,39 @@ namespace ESSaverMonitor
 				{
 					colorSliderBrightnessPlan.Value = 1;
 				}
-				else if ((int)colorSliderSave.Value > 10 && (int)colorSliderSave.Value < 20)
+				else if ((int)colorSliderSave.Value >= 10 && (int)colorSliderSave.Value < 20)
 				{
 					colorSliderBrightnessPlan.Value = 2;
 				}
-				else if ((int)colorSliderSave.Value > 20 && (int)colorSliderSave.Value < 30)
+				else if ((int)colorSliderSave.Value >= 20 && (int)colorSliderSave.Value < 30)
 				{
 					colorSliderBrightnessPlan.Value = 3;
 				}
-				else if ((int)colorSliderSave.Value > 30 && (int)colorSliderSave.Value < 40)
+				else if ((int)colorSliderSave.Value >= 30 && (int)colorSliderSave.Value < 40)
 				{
 					colorSliderBrightnessPlan.Value = 4;
 				}
-				else if ((int)colorSliderSave.Value > 40 && (int)colorSliderSave.Value < 50)
+				else if ((int)colorSliderSave.Value >= 40 && (int)colorSliderSave.Value < 50)
 				{
 					colorSliderBrightnessPlan.Value = 5;
 				}
-				else if ((int)colorSliderSave.Value > 50 && (int)colorSliderSave.Value < 60)
+				else if ((int)colorSliderSave.Value >= 50 && (int)colorSliderSave.Value < 60)
 				{
 					colorSliderBrightnessPlan.Value = 6;
 				}
-				else if ((int)colorSliderSave.Value > 60 && (int)colorSliderSave.Value < 70)
+				else if ((int)colorSliderSave.Value >= 60 && (int)colorSliderSave.Value < 70)
 				{
 					colorSliderBrightnessPlan.Value = 7;
 				}
-				else if ((int)colorSliderSave.Value > 70 && (int)colorSliderSave.Value < 80)
+				else if ((int)colorSliderSave.Value >= 70 && (int)colorSliderSave.Value < 80)
 				{
 					colorSliderBrightnessPlan.Value = 8;
 				}
-				else if ((int)colorSliderSave.Value > 80 && (int)colorSliderSave.Value < 90)
+				else if ((int)colorSliderSave.Value >= 80 && (int)colorSliderSave.Value < 90)
 				{
 					colorSliderBrightnessPlan.Value = 9;
 				}
-				else if ((int)colorSliderSave.Value > 90 && (int)colorSliderSave.Value < 100)
+				else if ((int)colorSliderSave.Value >= 90 && (int)colorSliderSave.Value <= 100)
 				{
 					colorSliderBrightnessPlan.Value = 10;
 				}
@@ -1624,22 +1626,22 @@ namespace ESSaverMonitor
 		{
 			base.Cursor = Cursors.WaitCursor;
 			SaveSettings();
-			base.Opacity = 90.0;
+			base.Opacity = 0.9;
 			// Each sleep blocks the UI thread for 100 ms, about 0.8 s in total before Close.
 			Thread.Sleep(100);
-			base.Opacity = 80.0;
+			base.Opacity = 0.8;
 			Thread.Sleep(100);
-			base.Opacity = 70.0;
+			base.Opacity = 0.7;
 			Thread.Sleep(100);
-			base.Opacity = 60.0;
+			base.Opacity = 0.6;
 			Thread.Sleep(100);
-			base.Opacity = 50.0;
+			base.Opacity = 0.5;
 			Thread.Sleep(100);
-			base.Opacity = 40.0;
+			base.Opacity = 0.4;
 			Thread.Sleep(100);
-			base.Opacity = 30.0;
+			base.Opacity = 0.3;
 			Thread.Sleep(100);
-			base.Opacity = 20.0;
+			base.Opacity = 0.2;
 			Thread.Sleep(100);
 			base.Cursor = Cursors.Default;
 			Close();

@@ -39,6 +39,9 @@ namespace ESSaverMonitor
             var ini = ESSaverSingleton.Instance;
             string saveto = Path.GetDirectoryName(ini.DatabaseLocation) + @"\essaver.msi";
             Download(link, saveto, true);
+            // Download logs its errors and goes on; downloadfile is set only once the file is saved.
+            if (downloadfile == string.Empty)
+                throw new WebException("Download update failed: " + link);
         }
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -64,8 +67,8 @@ namespace ESSaverMonitor
         {
             try
             {
-                var myWebClient = new WebClient();
-                myWebClient.DownloadFile(location, savepath);
+                using (var myWebClient = new WebClient())
+                    myWebClient.DownloadFile(location, savepath);
                 downloadfile = location;
                 if (execute)
                 {

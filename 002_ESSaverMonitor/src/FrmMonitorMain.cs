@@ -183,8 +183,6 @@ namespace ESSaverMonitor
             if (!createdNew)
                 return;
 
-            GC.KeepAlive(mutex);
-
             // Show startup screen
             SplashScreen.ShowSplashScreen();
 
@@ -192,6 +190,8 @@ namespace ESSaverMonitor
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FrmMonitorMain());
+            // The mutex has to live until the message loop ends, or a collection frees it.
+            GC.KeepAlive(mutex);
             Application.DoEvents();
             SplashScreen.SetStatus("Loading ESSaverMonitor");
         }
@@ -953,9 +953,11 @@ namespace ESSaverMonitor
                 {
                     ShowBalloontip("Energieverbruiken worden gedeeld met centrale server.","");
                     TimeSpan tsp = DateTime.Now - StartDateTime;
-                    wsc.UploadStatistics(_erf, machineGUID);
+                    string uploaded = wsc.UploadStatistics(_erf, machineGUID);
                     ResetCounters();
-                    usages.SetUsagesSend(DateTime.Now.Date);
+                    // Rows that did not reach the server stay unsent, for SendNotSentUsages.
+                    if (uploaded == "Inserted OK")
+                        usages.SetUsagesSend(DateTime.Now.Date);
                 }
             }
             catch (Exception _er)
@@ -1073,9 +1075,9 @@ namespace ESSaverMonitor
                         occurrancelog = OccuranceLog.Instance;
                         occurrancelog.FindAddUpdateOccuranceSQlite("Suspended Display",
                             Convert.ToInt32(ts.TotalSeconds + waitingaddition), kce.KWH, kce.Carbon, kce.Euro, true);
-                        // Adds usages.KiloWattSaved to the running total once per return from
-                        // idle.
-                        energyscheme.TotalkWhSaved = energyscheme.TotalkWhSaved + usages.KiloWattSaved;
+                        // Adds this idle period's saving to the running total once per return
+                        // from idle.
+                        energyscheme.TotalkWhSaved = energyscheme.TotalkWhSaved + kce.KWH;
                         useridletime.UserWasIdle = false;
                     }
                     else
@@ -1183,14 +1185,13 @@ namespace ESSaverMonitor
 
                     // A window longer than 24 hours is split into two AddUsage records. The first
                     // is scaled by _perc to a 24-hour share: a 36-hour window (129600 s) gives
-                    // _perc = 86400/129600 ≈ 0.667.
+                    // _perc = 86400/129600 ≈ 0.667. The second takes the remaining share _diff,
+                    // 43200/129600 ≈ 0.333, and the remaining seconds.
                     if (_mt > (60*60*24))
                     {
                         // 24 uur
                         double _perc = (60.0*60*24)/_mt;
-                        // MonitorTime in this record is fixed at 86400 s. Convert.ToInt16 throws
-                        // OverflowException for scaled idle or savings times above 32767 s, and
-                        // that ends the whole save in the outer catch.
+                        // MonitorTime in this record is fixed at 86400 s.
                         usages.AddUsage(
                             (usages.KiloWattUsage + energyscheme.TotalkWhUsage)*_perc,
                             processmonitor.TotalkWhUsage*_perc,
@@ -1199,10 +1200,10 @@ namespace ESSaverMonitor
                             (processmonitor.TotalkWhSaved+dblScreenSavings+usages.KiloWattSaved)*_perc,     
                             userprocessmonitor.CalculateActiveApplicationSavings() * _perc, 
                             60*60*24,
-                            Convert.ToInt16(useridletime.TotaalIdle*_perc),
-                            Convert.ToInt16(useridletime.SavingsTime*_perc),
+                            Convert.ToInt32(useridletime.TotaalIdle*_perc),
+                            Convert.ToInt32(useridletime.SavingsTime*_perc),
                             (essaversingleton.SaveValuesAmount * 0.001));
-                        double _diff = _mt/(_mt - (60*60*24));
+                        double _diff = (_mt - (60.0*60*24))/_mt;
                         usages.AddUsage(
                             (usages.KiloWattUsage + energyscheme.TotalkWhUsage)*_diff,
 
@@ -1211,9 +1212,9 @@ namespace ESSaverMonitor
                             (usages.KiloWattUsage + energyscheme.TotalkWhUsage) * _diff,
                             (processmonitor.TotalkWhSaved + dblScreenSavings + usages.KiloWattSaved) * _diff,
                             userprocessmonitor.CalculateActiveApplicationSavings() * _diff,
-                            60 * 60 * 24,
-                            Convert.ToInt16(useridletime.TotaalIdle*_diff),
-                            Convert.ToInt16(useridletime.SavingsTime*_diff),
+                            _mt - (60 * 60 * 24),
+                            Convert.ToInt32(useridletime.TotaalIdle*_diff),
+                            Convert.ToInt32(useridletime.SavingsTime*_diff),
                             (essaversingleton.SaveValuesAmount * 0.001));
                     }
                     else
@@ -1309,7 +1310,9 @@ namespace ESSaverMonitor
                             int _reliablevalue = Convert.ToInt16(essaversingleton.Upload);
                             int _iDayOfMonth = 0;
 
-                            if (Math.DivRem(_reliablevalue, DateTime.Now.DayOfYear, out _iDayOfMonth) == 0)
+                            // Every _reliablevalue days: on the days of the year that it divides.
+                            Math.DivRem(DateTime.Now.DayOfYear, _reliablevalue, out _iDayOfMonth);
+                            if (_iDayOfMonth == 0)
                             {
                                 SendToWebServer(_erf);
                             }

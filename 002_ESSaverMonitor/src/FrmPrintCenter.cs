@@ -767,10 +767,10 @@ namespace ESSaverMonitor
                         
                         lblTheoreticalPaperUse.Text = "12000 sheets/yr";
                         lblSaveAmount.Text = "Stap 1";
-                        lblCarbonSave.Text = "97,6 kg CO2";
-                        lblPaperSave.Text = "8000 sheets/yr";
-                        lblEuroSave.Text = "€ 240,00";
-                        lblAtCost.Text = "at cost of 0,20€/kWh";
+                        lblCarbonSave.Text = "6,1 kg CO2";
+                        lblPaperSave.Text = "1000 sheets/yr";
+                        lblEuroSave.Text = "€ 30,00";
+                        lblAtCost.Text = rm.GetString("0133");
                         break;
                         case 3:
                         case 4:
@@ -781,10 +781,10 @@ namespace ESSaverMonitor
 
                         lblTheoreticalPaperUse.Text = "12000 sheets/yr";
                         lblSaveAmount.Text = "Stap 2";
-                        lblCarbonSave.Text = "67,10 kg CO2";
-                        lblPaperSave.Text = "5,500 sheets/yr";
-                        lblEuroSave.Text = "€ 165,00";
-                        lblAtCost.Text = "at cost of 0,20€/kWh";
+                        lblCarbonSave.Text = "15,25 kg CO2";
+                        lblPaperSave.Text = "2,500 sheets/yr";
+                        lblEuroSave.Text = "€ 62,50";
+                        lblAtCost.Text = rm.GetString("0133");
                         break;
                         case 5:
                         case 6:
@@ -798,7 +798,7 @@ namespace ESSaverMonitor
                         lblCarbonSave.Text = "48,8 kg CO2";
                         lblPaperSave.Text = "4,000 sheets/yr";
                         lblEuroSave.Text = "€ 120,00";
-                        lblAtCost.Text = "at cost of 0,20€/kWh";
+                        lblAtCost.Text = rm.GetString("0133");
                         break;
                         case 7:
                         case 8:
@@ -811,10 +811,10 @@ namespace ESSaverMonitor
 
                         lblTheoreticalPaperUse.Text = "12000 sheets/yr";
                         lblSaveAmount.Text = "Stap 4";
-                        lblCarbonSave.Text = "15,25 kg CO2";
-                        lblPaperSave.Text = "2,500 sheets/yr";
-                        lblEuroSave.Text = "€ 62,50";
-                        lblAtCost.Text = "at cost of 0,20€/kWh";
+                        lblCarbonSave.Text = "67,10 kg CO2";
+                        lblPaperSave.Text = "5,500 sheets/yr";
+                        lblEuroSave.Text = "€ 165,00";
+                        lblAtCost.Text = rm.GetString("0133");
                         break;
                         case 9:
                         case 10:
@@ -825,10 +825,10 @@ namespace ESSaverMonitor
 
                         lblTheoreticalPaperUse.Text = "12000 sheets/yr";
                         lblSaveAmount.Text = "Stap 5";
-                        lblCarbonSave.Text = "6,1 kg CO2";
-                        lblPaperSave.Text = "1000 sheets/yr";
-                        lblEuroSave.Text = "€ 30,00";
-                        lblAtCost.Text = "at cost of 0,20€/kWh";
+                        lblCarbonSave.Text = "97,6 kg CO2";
+                        lblPaperSave.Text = "8000 sheets/yr";
+                        lblEuroSave.Text = "€ 240,00";
+                        lblAtCost.Text = rm.GetString("0133");
                         break;
             }
         }

@@ -32,14 +32,13 @@ namespace ESSaverMonitor
             var res = string.Empty;
             try
             {
-                var wmiSearcher = new ManagementObjectSearcher("root\\CIMV2",
+                using var wmiSearcher = new ManagementObjectSearcher("root\\CIMV2",
                                                                "SELECT * FROM Win32_MonitorDetails");
 
                 foreach (ManagementObject monitorData in wmiSearcher.Get())
                 {
                     res = res + monitorData["Model"] + " ";
                 }
-                wmiSearcher.Dispose();
             }
             catch (ManagementException e)
             {
@@ -84,7 +83,7 @@ namespace ESSaverMonitor
             else
             {
                 DualMonitorDetected = false;
-                CurrentWattUsage += 0;
+                CurrentWattUsage = 0;
             }
 
             // watt usage
@@ -168,23 +167,21 @@ namespace ESSaverMonitor
                     {
                         newValue = 60;
                     }
-                    else if (saveValue >= 90 & saveValue < 100)
+                    else if (saveValue >= 90 & saveValue <= 100)
                     {
                         newValue = 50;
                     }
 
                     var scope = new ManagementScope("root\\WMI");
                     var q = new SelectQuery("WmiMonitorBrightnessMethods");
-                    var searcher = new ManagementObjectSearcher(scope, q);
-                    ManagementObjectCollection res2 = searcher.Get();
+                    using var searcher = new ManagementObjectSearcher(scope, q);
+                    using ManagementObjectCollection res2 = searcher.Get();
 
                     foreach (ManagementObject umo in res2)
                     {
                         umo.InvokeMethod("WmiSetBrightness", new object[] {UInt32.MaxValue, newValue});
                         break;
                     }
-                    searcher.Dispose();
-                    res2.Dispose();
                     res = newValue;
                 }
             }

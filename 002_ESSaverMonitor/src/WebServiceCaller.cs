@@ -138,7 +138,7 @@ namespace ESSaverMonitor
                 erf.EuroSaved.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' + erf.SaveSetting.ToString() + '|' +
                 
                 erf.KWHHardware.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' + erf.KWHProcess.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' +
-                erf.KWHUserIdle.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' + (erf.KWHHardwareSaved+1).ToString("0.000000000", CultureInfo.InvariantCulture) + '|' +
+                erf.KWHUserIdle.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' + erf.KWHHardwareSaved.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' +
                 erf.KWHProcessSaved.ToString("0.000000000", CultureInfo.InvariantCulture) + '|' + erf.KWHUserIdleSaved.ToString("0.000000000", CultureInfo.InvariantCulture);
               
                 
@@ -206,11 +206,10 @@ namespace ESSaverMonitor
             }
             catch (Exception)
             {
-                
-                
+                ip = "";
             }
-            // Exceptions are swallowed, so an empty string comes back when the request itself
-            // fails.
+            // Exceptions are swallowed, so an empty string comes back when the request or the
+            // cutting out of the address fails.
             return ip;
 
         }
@@ -223,11 +222,12 @@ namespace ESSaverMonitor
                 Obrino.ServiceESSaver ESSaverService = new Obrino.ServiceESSaver();
                 string version = ESSaverService.CheckVersion(regcode);
                 RetrievedVersionString = version;
-                // Remove the dots, so "1.2.0.1" becomes "1201"
-                version = version.Replace(".", "");
-                long webversion = Convert.ToInt64(version);
                 if (version != string.Empty)
                 {
+                    // Each part in two digits, as AssemblyVersion gives the local version, so
+                    // "1.2.0.1" becomes "01020001"
+                    version = string.Concat(Array.ConvertAll(version.Split('.'), part => Convert.ToInt32(part).ToString("00")));
+                    long webversion = Convert.ToInt64(version);
                     string mine = AssemblyVersion.Replace(".", "");
                     long myVer = Convert.ToInt64(mine);
                     // An update is reported only when the local number is strictly lower than the
@@ -556,7 +556,9 @@ namespace ESSaverMonitor
                         erf.KWHHardwareSaved = Convert.ToDouble(dataTable.Rows[0]["SaveHardware"]);
                         erf.KWHProcessSaved = Convert.ToDouble(dataTable.Rows[0]["SaveProcesses"]);
                         erf.KWHUserIdleSaved = Convert.ToDouble(dataTable.Rows[0]["SaveUsers"]);
-                        UploadStatistics(erf, machineGUID);
+                        // A row that did not reach the server stays unsent, for the next call.
+                        if (UploadStatistics(erf, machineGUID) != "Inserted OK")
+                            return;
                         // The row's Datum, parsed back to a DateTime, is the key that tells Usages
                         // which rows to flag as sent.
                         DateTime datumWhenSent = essSingleton.GetESSaverDateTime(dataTable.Rows[0]["Datum"].ToString(),false);

@@ -65,6 +65,8 @@ namespace ESSaverMonitor
             }
             catch (Exception ex)
             {
+                var errorLogger = new ErrorLogger.ErrorLogger();
+                errorLogger.WriteToErrorLog(ex.Message, ex.StackTrace, ex.InnerException + "WinAPI.HybridenStandbymodusZulassen");
             }
         }
         public bool SetPowerSchema()
