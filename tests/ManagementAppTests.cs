@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ESSaver;
 using ESSaverBase;
@@ -34,6 +36,39 @@ namespace Tests
             {
                 form.Dispose();
                 RegistryAccess.SetStringRegistryValue("CONFIGURATION", "Language", saved);
+            }
+        }
+
+        [Fact]
+        public void EssaverAutostartFollowsItsOwnBoxAndLeavesTheMonitorsAlone()
+        {
+            string monitor = ess.IniReadValue("CONFIGURATION", "AutostartMonitor");
+            string essaver = ess.IniReadValue("CONFIGURATION", "AutostartESSaver");
+            string command = ess.GetESSaverDirectory() + @"\ESSaver.exe";
+            var form = new FrmConfiguration();
+            try
+            {
+                ess.IniWriteValue("CONFIGURATION", "AutostartMonitor", "0");
+                ess.IniWriteValue("CONFIGURATION", "AutostartESSaver", "0");
+                form.Show();
+                CheckBox box = Find<CheckBox>(form, "cbxESSaver");
+                Action click = () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+
+                click();
+                Assert.True(FrmConfiguration.Util.IsAutoStartEnabled("ESSaver", command));
+                Assert.Equal("1", ess.IniReadValue("CONFIGURATION", "AutostartESSaver"));
+                click();
+                Assert.False(FrmConfiguration.Util.IsAutoStartEnabled("ESSaver", command));
+                Assert.Equal("0", ess.IniReadValue("CONFIGURATION", "AutostartESSaver"));
+                Assert.Equal("0", ess.IniReadValue("CONFIGURATION", "AutostartMonitor"));
+            }
+            finally
+            {
+                form.Dispose();
+                if (FrmConfiguration.Util.IsAutoStartEnabled("ESSaver", command))
+                    FrmConfiguration.Util.UnSetAutoStart("ESSaver");
+                ess.IniWriteValue("CONFIGURATION", "AutostartMonitor", monitor);
+                ess.IniWriteValue("CONFIGURATION", "AutostartESSaver", essaver);
             }
         }
 

@@ -61,6 +61,43 @@ namespace Tests
         }
 
         [Fact]
+        public void KeepingAProcessShutDownWaitsForTheLiabilityBoxAndLeavesItsDatum()
+        {
+            string name = "test" + Guid.NewGuid().ToString("N") + ".exe";
+            string datum = ESSaverSingleton.Instance.FormatESSaverDatetime(DateTime.Now.AddDays(-3), false);
+            Database.Execute("INSERT INTO tblProcessUsages (processname, KWHSaved, shutdowndatum) VALUES (@p0, 0.25, @p1)", name, datum);
+            // As FrmChooseDeactivateApps opens it for a process shut down three days ago.
+            var shutdown = new FrmShutdownProcess(name, "0", true) { ProcessName = name, ShutdownDatum = datum };
+            // Yes to "Are you really sure?".
+            var user = new Timer { Interval = 200 };
+            user.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Text == "ESSaver change warning").ToList())
+                    open.DialogResult = DialogResult.Yes;
+            };
+            try
+            {
+                shutdown.Show();
+                Assert.True(Find<RadioButton>(shutdown, "rbAlreadyShutDown").Checked);
+                Assert.False(Find<Button>(shutdown, "btnClose").Enabled);
+
+                Find<RadioButton>(shutdown, "rbAlreadyShutDown").PerformClick();
+                Find<CheckBoxAdv>(shutdown, "cbxLiability").CheckState = CheckState.Checked;
+                user.Start();
+                Find<Button>(shutdown, "btnClose").PerformClick();
+
+                Assert.True(shutdown.IsDisposed);
+                Assert.Equal(datum, Database.Query("SELECT shutdowndatum FROM tblProcessUsages WHERE processname = @p0", name).Rows[0][0].ToString());
+            }
+            finally
+            {
+                user.Dispose();
+                shutdown.Dispose();
+                Database.Execute("DELETE FROM tblProcessUsages WHERE processname = @p0", name);
+            }
+        }
+
+        [Fact]
         public void CharacteristicsChartDrawsCpuMemoryAndGraphicsInTheChosenType()
         {
             using (new TestCpu("ChartTests CPU", "<Characteristics><CPU Description=\"c\"><Point Key=\"0\" Value=\"10\" /><Point Key=\"100\" Value=\"60\" /></CPU>"

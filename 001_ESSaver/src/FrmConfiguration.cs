@@ -417,7 +417,7 @@ namespace ESSaver
 
             public static void SetAutoStart(string keyName, string assemblyLocation)
             {
-                RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(RUN_LOCATION);
+                using RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(RUN_LOCATION);
                 if (registryKey != null)
                 {
                     registryKey.SetValue(keyName, assemblyLocation);
@@ -430,7 +430,7 @@ namespace ESSaver
             /// </summary>
             public static bool IsAutoStartEnabled(string keyName, string assemblyLocation)
             {
-                RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(RUN_LOCATION);
+                using RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(RUN_LOCATION);
                 if (registryKey == null)
                 {
                     return false;
@@ -449,7 +449,7 @@ namespace ESSaver
             /// </summary>
             public static void UnSetAutoStart(string keyName)
             {
-                RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(RUN_LOCATION);
+                using RegistryKey registryKey = Registry.LocalMachine.CreateSubKey(RUN_LOCATION);
                 registryKey.DeleteValue(keyName);
             }
         }
@@ -491,7 +491,7 @@ namespace ESSaver
         {
             string assemblyLocation = @"\ESSaver.exe";
             string path = ess.GetESSaverDirectory();
-            if (this.cbxRunMonitor.Checked)
+            if (this.cbxESSaver.Checked)
             {
                 Util.SetAutoStart("ESSaver", path + assemblyLocation);
 
@@ -500,18 +500,18 @@ namespace ESSaver
             {
                 if (Util.IsAutoStartEnabled("ESSaver", path + assemblyLocation))
                 {
-                    Util.UnSetAutoStart(assemblyLocation);
+                    Util.UnSetAutoStart("ESSaver");
                 }
             }
 
-            if (this.cbxRunMonitor.Checked == true)
+            if (this.cbxESSaver.Checked == true)
             {
-                ess.AutoStart = true;
+                ess.AutoStartESSaver = true;
                 ess.IniWriteValue("CONFIGURATION", "AutostartESSaver", "1");
             }
             else
             {
-                ess.AutoStart = false;
+                ess.AutoStartESSaver = false;
                 ess.IniWriteValue("CONFIGURATION", "AutostartESSaver", "0");
             }
 
@@ -529,7 +529,7 @@ namespace ESSaver
             DialogResult dialogResult = MessageBox.Show(rm.GetString("0015"), rm.GetString("0016"), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             if (dialogResult == DialogResult.Yes)
             {
-                for (int i = 0; i < listboxLanguages.Items.Count - 1; i++)
+                for (int i = 0; i < listboxLanguages.Items.Count; i++)
                 {
 
                     if (listboxLanguages.GetItemChecked(i))
@@ -585,12 +585,12 @@ namespace ESSaver
         {
             if (this.cbxShowUSBMessages.Checked == true)
             {
-                ess.AutoStart = true;
+                ess.ShowUSBMessages = true;
                 ess.IniWriteValue("CONFIGURATION", "ShowUSBMessages", "1");
             }
             else
             {
-                ess.AutoStart = false;
+                ess.ShowUSBMessages = false;
                 ess.IniWriteValue("CONFIGURATION", "ShowUSBMessages", "0");
             }
 
@@ -626,10 +626,12 @@ namespace ESSaver
 
         /// <summary>
         /// Needs a selection. SelectedItem is null when nothing is chosen, as happens when the
-        /// stored type was not in the list on load.
+        /// stored type was not in the list on load; then nothing is saved.
         /// </summary>
         private void button1_Click_1(object sender, EventArgs e)
         {
+            if (this.cbxComputerTypeDescription.SelectedItem == null)
+                return;
             ess.ComputerTypeDescription = this.cbxComputerTypeDescription.SelectedItem.ToString();
             ess.IniWriteValue("CHARACTERIZATION", "COMPUTERTYPEDESCRIPTION", ess.ComputerTypeDescription);
         }

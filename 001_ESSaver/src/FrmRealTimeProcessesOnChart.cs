@@ -86,7 +86,7 @@ namespace ESSaver
             if ((progressBar.Value + 1) < progressBar.Maximum)
             {
                 progressBar.Value += 1;
-                lblRefresh.Text = string.Format("{0:Refresh 0}", 10 - (this.progressBar.Value));
+                lblRefresh.Text = string.Format("{0:Refresh 0}", this.progressBar.Maximum - this.progressBar.Value);
             }
             else progressBar.Value = 0;
         }
@@ -180,30 +180,30 @@ namespace ESSaver
                     c.Text = s.ToString();
                     chartControlRealtimeUsages.Series.Add(c);
                 }
+            }
 
-                // One timestamp per pass, so every point added in this pass shares the same x
-                // value.
-                DateTime d = DateTime.Now;
+            // One timestamp per pass, so every point added in this pass shares the same x
+            // value.
+            DateTime d = DateTime.Now;
 
-                // Readings are added only while some row is selected, which is separate from being
-                // ticked.
-                if (checkedListBox.SelectedItems.Count > 0)
+            // Readings are added only while some row is selected, which is separate from being
+            // ticked.
+            if (checkedListBox.SelectedItems.Count > 0)
+            {
+                wpc.GetUsages(out ProcessList);
+
+                foreach (WMIProcessData wDm in ProcessList)
                 {
-                    wpc.GetUsages(out ProcessList);
-
-                    foreach (WMIProcessData wDm in ProcessList)
+                    foreach (ChartSeries c in chartControlRealtimeUsages.Series)
                     {
-                        foreach (ChartSeries c in chartControlRealtimeUsages.Series)
+                        if (wDm.ProcessName.ToLower() == c.Name.ToLower())
                         {
-                            if (wDm.ProcessName.ToLower() == c.Name.ToLower())
-                            {
-                                c.Points.Add(d, wDm.Watt);
-                            }
+                            c.Points.Add(d, wDm.Watt);
                         }
                     }
-
-                    ProcessList.Clear();
                 }
+
+                ProcessList.Clear();
             }
             {
                 // Forces every series, including the three designer-added Default series, back to

@@ -1005,6 +1005,7 @@ namespace ESSaver
                 case 87:
                 case 88:
                 case 89:
+                    aquaGaugeSaveAmount.DialColor = Color.DarkGreen;
                     break;
                 case 90:
                 case 91:

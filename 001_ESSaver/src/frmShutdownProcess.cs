@@ -143,8 +143,10 @@ namespace ESSaver
                 this.rbReActivate.Enabled = false;
                 this.gbxShutdownInformation.Enabled = false;
             }
-            // The checkbox stays disabled until one of the option buttons is clicked.
+            // The checkbox stays disabled until one of the option buttons is clicked, and OK until
+            // the checkbox is ticked.
             this.cbxLiability.Enabled = false;
+            this.btnClose.Enabled = false;
         }
 
 
@@ -166,7 +168,8 @@ namespace ESSaver
         private void ShutdownProcess(string processName, bool kill)
         {
             var sqlconn = new System.Data.SQLite.SQLiteConnection();
-            string datum = string.Empty;
+            // Kept as it is unless shut down or re-activate is chosen.
+            string datum = ShutdownDatum;
             try
             {
 
@@ -183,7 +186,7 @@ namespace ESSaver
                     datum = ess.FormatESSaverDatetime(DateTime.Now, false);
                     log.FindAddUpdateOccuranceSQlite("Proces: " + processName + "will be killed.", 0, 0, 0, 0, false);
                 }
-                else
+                else if (rbReActivate.Checked)
                 {
                     // An empty date is the not-shut-down marker that Load checks for.
                     datum = "";
