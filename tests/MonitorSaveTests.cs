@@ -78,8 +78,12 @@ namespace Tests
 
             Save(0.1, other.ToString());
             Assert.Equal(before, uploads());
-            Save(0.1, day.ToString());
+            Assert.Equal(1, Convert.ToInt32(Save(0.1, day.ToString()).Single()["senttoweb"]));
             Assert.Equal(before + 1, uploads());
+            // Where the upload fails (nothing listens there), the row stays unsent.
+            DataRow[] rows = null;
+            WithServiceAddress("http://127.0.0.1:9/serviceessaver.asmx", () => rows = Save(0.1, day.ToString()));
+            Assert.Equal(0, Convert.ToInt32(rows.Single()["senttoweb"]));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -55,6 +56,24 @@ namespace Tests
             SetField(form, "wmiEvent", WMIEvent.Instance);
             SetField(form, "StartDateTime", DateTime.Now - window);
             return form;
+        }
+
+        /// <summary>Runs the action with the monitor's web-service address (its .config setting) set to another.</summary>
+        public static void WithServiceAddress(string address, Action action)
+        {
+            var settings = (ApplicationSettingsBase)typeof(WebServiceCaller).Assembly.GetType("ESSaverMonitor.Properties.Settings")
+                .GetProperty("Default").GetValue(null);
+            const string name = "ESSaverMonitor_Obrino_ServiceESSaver";
+            object saved = settings[name];
+            try
+            {
+                settings[name] = address;
+                action();
+            }
+            finally
+            {
+                settings[name] = saved;
+            }
         }
 
         public static void SetField(object target, string name, object value)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -74,10 +73,6 @@ namespace Tests
         [Fact]
         public void AnUploadThatFailsLeavesTheRowsUnsent()
         {
-            var settings = (ApplicationSettingsBase)typeof(WebServiceCaller).Assembly.GetType("ESSaverMonitor.Properties.Settings")
-                .GetProperty("Default").GetValue(null);
-            const string service = "ESSaverMonitor_Obrino_ServiceESSaver";
-            object address = settings[service];
             int monitorTime = new Random().Next(100000, 900000);
             Usages.Instance.AddUsage(0.5, 0.2, 0.1, 0.5, 0.3, 0.05, monitorTime, 60, 30, 0.05);
             Func<long> unsent = () => (long)Database.Query("SELECT COUNT(*) FROM tblusages WHERE senttoweb = 0").Rows[0][0];
@@ -85,13 +80,11 @@ namespace Tests
             try
             {
                 // Nothing listens there.
-                settings[service] = "http://127.0.0.1:9/serviceessaver.asmx";
-                new WebServiceCaller().SendNotSentUsages();
+                TestSupport.WithServiceAddress("http://127.0.0.1:9/serviceessaver.asmx", () => new WebServiceCaller().SendNotSentUsages());
                 Assert.Equal(before, unsent());
             }
             finally
             {
-                settings[service] = address;
                 Database.Execute("DELETE FROM tblusages WHERE monitortime = @p0", monitorTime);
             }
         }
