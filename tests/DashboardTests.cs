@@ -40,7 +40,7 @@ namespace Tests
                 Assert.Equal("3 minutes", Field<Label>(form, "lblDisplay").Text);
                 Field<ColorSlider>(form, "colorSliderSave").Value = 62;
 
-                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
+                TestSupport.Call(form, "OnDoubleClick", EventArgs.Empty);
 
                 Assert.True(form.IsDisposed);
                 Assert.Equal("62", ess.IniReadValue("SAVEVALUES", "Amount"));

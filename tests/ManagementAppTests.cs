@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ESSaver;
 using ESSaverBase;
@@ -52,7 +51,7 @@ namespace Tests
                 ess.IniWriteValue("CONFIGURATION", "AutostartESSaver", "0");
                 form.Show();
                 CheckBox box = Find<CheckBox>(form, "cbxESSaver");
-                Action click = () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                Action click = () => Call(box, "OnClick", EventArgs.Empty);
 
                 click();
                 Assert.True(FrmConfiguration.Util.IsAutoStartEnabled("ESSaver", command));
