@@ -121,7 +121,7 @@ namespace ESSaver {
             GlobalizeApp();
 		}
 		
-		void checkBox2_CheckedChanged(object sender, EventArgs e)
+		void cbxInvert_CheckedChanged(object sender, EventArgs e)
 		{
 			for (int i = 0; i < chartControl1.Series.Count; i++)
 			{
@@ -231,7 +231,7 @@ namespace ESSaver {
 		    
 		}
 		
-		void checkBox1_CheckedChanged(object sender, EventArgs e)
+		void cbx3dView_CheckedChanged(object sender, EventArgs e)
 		{
 			//Enable 3d view
 			chartControl1.Series3D = cbx3dView.Checked;
@@ -342,7 +342,7 @@ namespace ESSaver {
         {
             
         }
-        void checkBox3_CheckedChanged(object sender, EventArgs e)
+        void cbxDisplayText_CheckedChanged(object sender, EventArgs e)
         {
             for (int i = 0; i < chartControl1.Series.Count; i++)
             {
@@ -505,7 +505,7 @@ namespace ESSaver {
 			cbxInvert.Size = new Size(120, 16);
 			cbxInvert.TabIndex = 8;
 			cbxInvert.Text = "InvertStepArea";
-			cbxInvert.CheckedChanged += new EventHandler(checkBox2_CheckedChanged);
+			cbxInvert.CheckedChanged += new EventHandler(cbxInvert_CheckedChanged);
 			// 
 			// colorPickerButton2
 			// 
@@ -552,7 +552,7 @@ namespace ESSaver {
 			cbx3dView.Size = new Size(84, 22);
 			cbx3dView.TabIndex = 5;
 			cbx3dView.Text = "3D View";
-			cbx3dView.CheckedChanged += new EventHandler(checkBox1_CheckedChanged);
+			cbx3dView.CheckedChanged += new EventHandler(cbx3dView_CheckedChanged);
 			// 
 			// cbxDisplayText
 			// 
@@ -563,7 +563,7 @@ namespace ESSaver {
 			cbxDisplayText.TabIndex = 15;
 			cbxDisplayText.Text = "Display Text";
 			cbxDisplayText.UseVisualStyleBackColor = true;
-			cbxDisplayText.CheckedChanged += new EventHandler(checkBox3_CheckedChanged);
+			cbxDisplayText.CheckedChanged += new EventHandler(cbxDisplayText_CheckedChanged);
 			// 
 			// label8
 			// 

@@ -141,7 +141,7 @@ namespace ESSaver
             this.btnClose.TabIndex = 0;
             this.btnClose.Text = "Close";
             this.btnClose.UseVisualStyleBackColor = true;
-            this.btnClose.Click += new System.EventHandler(this.button2_Click);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // tabControl
             // 
@@ -195,7 +195,7 @@ namespace ESSaver
             this.btnSetComputerType.TabIndex = 6;
             this.btnSetComputerType.Text = "Set";
             this.btnSetComputerType.UseVisualStyleBackColor = true;
-            this.btnSetComputerType.Click += new System.EventHandler(this.button1_Click_1);
+            this.btnSetComputerType.Click += new System.EventHandler(this.btnSetComputerType_Click);
             // 
             // cbxComputerTypeDescription
             // 
@@ -600,7 +600,7 @@ namespace ESSaver
             this.buttonUSB.TabIndex = 13;
             this.buttonUSB.UseVisualStyleBackColor = true;
             this.buttonUSB.Visible = false;
-            this.buttonUSB.Click += new System.EventHandler(this.button3_Click);
+            this.buttonUSB.Click += new System.EventHandler(this.buttonUSB_Click);
             // 
             // textBoxUSB
             // 
@@ -693,7 +693,7 @@ namespace ESSaver
             this.buttonSetFileLocations.TabIndex = 2;
             this.buttonSetFileLocations.Text = "Set";
             this.buttonSetFileLocations.UseVisualStyleBackColor = true;
-            this.buttonSetFileLocations.Click += new System.EventHandler(this.button1_Click);
+            this.buttonSetFileLocations.Click += new System.EventHandler(this.buttonSetFileLocations_Click);
             // 
             // tabPageStartup
             // 

@@ -53,7 +53,7 @@ namespace ESSaver
 
         #region "some rubbish"
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -351,7 +351,7 @@ namespace ESSaver
         /// Writes all six locations, including those whose text boxes are hidden. Those keep the
         /// values loaded from ess and are written back unchanged.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonSetFileLocations_Click(object sender, EventArgs e)
         {
             ess.IniWriteValue("FILELOCATIONS", "ProcessUsagesXMLFile", textBoxProcesses.Text.Trim());
             ess.IniWriteValue("FILELOCATIONS", "UsagesXMLFile", textBoxUsages.Text.Trim());
@@ -362,7 +362,7 @@ namespace ESSaver
             MessageBox.Show("File locations saved", "File locations", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonUSB_Click(object sender, EventArgs e)
         {
             this.openFileDialog.Filter = "XML files|*.xml";
             this.openFileDialog.DefaultExt = "xml";
@@ -628,7 +628,7 @@ namespace ESSaver
         /// Needs a selection. SelectedItem is null when nothing is chosen, as happens when the
         /// stored type was not in the list on load; then nothing is saved.
         /// </summary>
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btnSetComputerType_Click(object sender, EventArgs e)
         {
             if (this.cbxComputerTypeDescription.SelectedItem == null)
                 return;

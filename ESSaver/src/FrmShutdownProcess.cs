@@ -224,7 +224,7 @@ namespace ESSaver
         /// Shared by all three option buttons. OK is disabled so the choice must be confirmed
         /// through the liability checkbox.
         /// </summary>
-        private void rbChangeNothing_Click(object sender, EventArgs e)
+        private void rbShutdownOptions_Click(object sender, EventArgs e)
         {
             this.cbxLiability.Enabled = true;
             this.btnClose.Enabled = false;
@@ -340,7 +340,7 @@ namespace ESSaver
             this.rbReActivate.TabIndex = 3;
             this.rbReActivate.Text = "Re-activate this process";
             this.rbReActivate.UseVisualStyleBackColor = true;
-            this.rbReActivate.Click += new System.EventHandler(this.rbChangeNothing_Click);
+            this.rbReActivate.Click += new System.EventHandler(this.rbShutdownOptions_Click);
             // 
             // rbShutDown
             // 
@@ -351,7 +351,7 @@ namespace ESSaver
             this.rbShutDown.TabIndex = 1;
             this.rbShutDown.Text = "Shut down this program";
             this.rbShutDown.UseVisualStyleBackColor = true;
-            this.rbShutDown.Click += new System.EventHandler(this.rbChangeNothing_Click);
+            this.rbShutDown.Click += new System.EventHandler(this.rbShutdownOptions_Click);
             // 
             // rbAlreadyShutDown
             // 
@@ -362,7 +362,7 @@ namespace ESSaver
             this.rbAlreadyShutDown.TabIndex = 0;
             this.rbAlreadyShutDown.Text = "This program/service is already shut down";
             this.rbAlreadyShutDown.UseVisualStyleBackColor = true;
-            this.rbAlreadyShutDown.Click += new System.EventHandler(this.rbChangeNothing_Click);
+            this.rbAlreadyShutDown.Click += new System.EventHandler(this.rbShutdownOptions_Click);
             // 
             // gbxShutdownInformation
             // 
