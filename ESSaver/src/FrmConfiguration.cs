@@ -671,8 +671,7 @@ namespace ESSaver
                 }
                 else
                 {
-                    string axValue = nudUploadInterval.Value.ToString();
-                    ess.IniWriteValue("SCHEME", "Upload", axValue);
+                    ess.IniWriteValue("SCHEME", "Upload", nudUploadInterval.Value.ToString());
                 }
             }
             MessageBox.Show("The upload scheme will take effect after restart!", "You have set the upload scheme", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

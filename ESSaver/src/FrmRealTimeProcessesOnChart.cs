@@ -106,8 +106,7 @@ namespace ESSaver
         {
             try
             {
-                Process[] p = null;
-                p = System.Diagnostics.Process.GetProcesses();
+                Process[] p = System.Diagnostics.Process.GetProcesses();
 
                 foreach (Process r in p)
                 {

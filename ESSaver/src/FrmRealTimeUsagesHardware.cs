@@ -44,9 +44,9 @@ namespace ESSaver
             // Example: 60 W over 2 s gives 0.06 × 2 / 3600 ≈ 0.0000333 kWh.
             KiloWattUsage = ((watts/1000)*(numberofseconds/3600));
             // The rate is scaled by 0.001. With CarbonPerKwh = 500, each kWh counts 0.5.
-            CarbonUsage = KiloWattUsage*Convert.ToDouble(essaversingleton.CarbonPerKwh*0.001);
+            CarbonUsage = KiloWattUsage*(essaversingleton.CarbonPerKwh*0.001);
             // The rate is scaled by 0.01. With EuroPerKwh = 25, each kWh counts 0.25.
-            EuroUsage = KiloWattUsage*Convert.ToDouble(essaversingleton.EuroPerKwh*0.01);
+            EuroUsage = KiloWattUsage*(essaversingleton.EuroPerKwh*0.01);
         }
 
         private void LoadUSBDevicesDB()

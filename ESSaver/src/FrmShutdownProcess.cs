@@ -125,8 +125,7 @@ namespace ESSaver
             // it as active.
             if (ShutdownDatum != "")
             {
-                DateTime tempDatetime = ess.GetESSaverDateTime(this.ShutdownDatum, true);
-                lblShutDown.Text = tempDatetime.ToShortDateString();
+                lblShutDown.Text = ess.GetESSaverDateTime(this.ShutdownDatum, true).ToShortDateString();
             }
 
             // When already shut down, only re-activate can be chosen. Otherwise, only shut down
@@ -196,8 +195,7 @@ namespace ESSaver
                 // If no row matches processname, nothing changes and no error is raised.
                 string sql = "update tblprocessusages set shutdowndatum = @shutdowndatum where processname = @processname";
 
-                var cmd = new SQLiteCommand();
-                cmd = sqlconn.CreateCommand();
+                var cmd = sqlconn.CreateCommand();
                 cmd.CommandText = sql;
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.AddWithValue("@shutdowndatum", datum);

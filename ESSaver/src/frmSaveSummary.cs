@@ -719,15 +719,14 @@ namespace ESSaver
 
                 //Gauges
 
-                var maxValue = Convert.ToDouble(ActualWatt);
                 // The Watt gauge widens to the reading plus 100 once the reading passes 150, and
                 // it never shrinks back. For example, 180.6 W gives a maximum of 281, because
                 // Convert.ToInt32 rounds to the nearest integer.
-                if (maxValue > 150)
+                if (ActualWatt > 150)
                 {
-                    aquaGaugeKWH.MaxValue = Convert.ToInt32(maxValue + 100);
+                    aquaGaugeKWH.MaxValue = Convert.ToInt32(ActualWatt + 100);
                 }
-                aquaGaugeKWH.Value = (float) maxValue;
+                aquaGaugeKWH.Value = (float) ActualWatt;
                 aquaGaugeSaveAmount.Value = (float) essaversingleton.SaveValuesAmount;
                 // Convert.ToInt32 rounds to the nearest integer, with .5 going to even. For
                 // example, 19.5 becomes 20, which gives OrangeRed instead of Red.
