@@ -250,7 +250,7 @@ namespace ESSaverMonitor
 			lltheory.TabStop = true;
 			lltheory.Text = "Click here for theoretical background";
 			lltheory.DoubleClick += new System.EventHandler(FrmControlCenter_DoubleClick);
-			lltheory.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
+			lltheory.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(lltheory_LinkClicked);
 			lblDblClick.AutoSize = true;
 			lblDblClick.BackColor = System.Drawing.Color.Transparent;
 			lblDblClick.Font = new System.Drawing.Font("Arial", 15f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
@@ -331,8 +331,8 @@ namespace ESSaverMonitor
 			colorSliderSave.ThumbRoundRectSize = new System.Drawing.Size(8, 8);
 			colorSliderSave.ThumbSize = 26;
 			colorSliderSave.DoubleClick += new System.EventHandler(FrmControlCenter_DoubleClick);
-			colorSliderSave.ValueChanged += new System.EventHandler(trackBarExSave_ValueChanged);
-			colorSliderSave.Click += new System.EventHandler(trackBarExSave_Click);
+			colorSliderSave.ValueChanged += new System.EventHandler(colorSliderSave_ValueChanged);
+			colorSliderSave.Click += new System.EventHandler(colorSliderSave_Click);
 			panel2.BackColor = System.Drawing.Color.Transparent;
 			panel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			panel2.Controls.Add(groupBoxHardware);
@@ -389,7 +389,7 @@ namespace ESSaverMonitor
 			pictureBoxAudio.TabIndex = 33;
 			pictureBoxAudio.TabStop = false;
 			toolTip.SetToolTip(pictureBoxAudio, "Audio shutdown when not in use is ON");
-			pictureBoxAudio.Click += new System.EventHandler(pictureBox9_Click);
+			pictureBoxAudio.Click += new System.EventHandler(pictureBoxAudio_Click);
 			pictureBoxBluetooth.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			pictureBoxBluetooth.Image = global::ESSaverMonitor.Properties.Resources.bluetooth;
 			pictureBoxBluetooth.Location = new System.Drawing.Point(72, 8);
@@ -398,7 +398,7 @@ namespace ESSaverMonitor
 			pictureBoxBluetooth.TabIndex = 32;
 			pictureBoxBluetooth.TabStop = false;
 			toolTip.SetToolTip(pictureBoxBluetooth, "Bluetooth shutdown when not in use is ON");
-			pictureBoxBluetooth.Click += new System.EventHandler(pictureBox5_Click);
+			pictureBoxBluetooth.Click += new System.EventHandler(pictureBoxBluetooth_Click);
 			pictureBoxWifi.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			pictureBoxWifi.Image = global::ESSaverMonitor.Properties.Resources.wifi;
 			pictureBoxWifi.Location = new System.Drawing.Point(4, 8);
@@ -596,7 +596,7 @@ namespace ESSaverMonitor
 			gbxHD.TabIndex = 75;
 			gbxHD.TabStop = false;
 			gbxHD.Text = "Stop hard drive after";
-			gbxHD.Enter += new System.EventHandler(groupBox6_Enter);
+			gbxHD.Enter += new System.EventHandler(gbxHD_Enter);
 			lblHD.AutoSize = true;
 			lblHD.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			lblHD.Location = new System.Drawing.Point(17, 19);
@@ -978,12 +978,12 @@ namespace ESSaverMonitor
 		/// <summary>
 		/// A click without movement still counts as a change, so closing still writes the settings.
 		/// </summary>
-		private void trackBarExSave_Click(object sender, EventArgs e)
+		private void colorSliderSave_Click(object sender, EventArgs e)
 		{
 			ValuesChanged = true;
 		}
 
-		private void trackBarExSave_ValueChanged(object sender, EventArgs e)
+		private void colorSliderSave_ValueChanged(object sender, EventArgs e)
 		{
 			ValuesChanged = true;
 			CalculateSavings();
@@ -1647,7 +1647,7 @@ namespace ESSaverMonitor
 			Close();
 		}
 
-		private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+		private void lltheory_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			Process process = new Process();
 			process.StartInfo.FileName = GetDefaultBrowserPath();
@@ -1692,7 +1692,7 @@ namespace ESSaverMonitor
 			return str;
 		}
 
-		private void trackBarExSave_MouseUp(object sender, MouseEventArgs e)
+		private void colorSliderSave_MouseUp(object sender, MouseEventArgs e)
 		{
 			SaveSettings();
 		}
@@ -1701,7 +1701,7 @@ namespace ESSaverMonitor
 		{
 		}
 
-		private void groupBox6_Enter(object sender, EventArgs e)
+		private void gbxHD_Enter(object sender, EventArgs e)
 		{
 		}
 
@@ -1727,11 +1727,11 @@ namespace ESSaverMonitor
 		{
 		}
 
-		private void pictureBox9_Click(object sender, EventArgs e)
+		private void pictureBoxAudio_Click(object sender, EventArgs e)
 		{
 		}
 
-		private void pictureBox5_Click(object sender, EventArgs e)
+		private void pictureBoxBluetooth_Click(object sender, EventArgs e)
 		{
 		}
 	}

@@ -128,8 +128,8 @@ namespace ESSaverMonitor
             Text = "ESSaver Monitor";
             WindowState = FormWindowState.Minimized;
             Shown += FrmMonitorMain_Shown;
-            KeyDown += FrmMain_KeyDown;
-            MouseMove += FrmMain_MouseMove;
+            KeyDown += FrmMonitorMain_KeyDown;
+            MouseMove += FrmMonitorMain_MouseMove;
             ResumeLayout(false);
         }
 
@@ -1409,7 +1409,7 @@ namespace ESSaverMonitor
             }
         }
 
-        private void FrmMain_MouseMove(Object sender, MouseEventArgs e)
+        private void FrmMonitorMain_MouseMove(Object sender, MouseEventArgs e)
         {
             // '|' evaluates both comparisons. The monitor is switched back on when WindowsKeyL is
             // Archived or Disabled.
@@ -1418,7 +1418,7 @@ namespace ESSaverMonitor
                 energyscheme.TrunOnMonitor();
         }
 
-        private void FrmMain_KeyDown(Object sender, KeyEventArgs e)
+        private void FrmMonitorMain_KeyDown(Object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.LWin)
             {

@@ -41,10 +41,10 @@ namespace ESSaverMonitor
         private GroupBox grbxScheme;
         private Button button2;
         private Button button1;
-        private GroupBox grbxApplicationThreshold;
-        private GroupBox gbxSuspend;
+        private GroupBox gbxPaperUsage;
+        private GroupBox gbxPrintKind;
         private Label lblPrintSettings;
-        private GroupBox gbxUSB;
+        private GroupBox gbxKleur;
         private GroupBox gbxWrapPrint;
         private ComboBox cbxPaperUsage;
         private ComboBox cbxPrintKind;
@@ -112,12 +112,12 @@ namespace ESSaverMonitor
             this.panel1 = new System.Windows.Forms.Panel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.grbxScheme = new System.Windows.Forms.GroupBox();
-            this.grbxApplicationThreshold = new System.Windows.Forms.GroupBox();
+            this.gbxPaperUsage = new System.Windows.Forms.GroupBox();
             this.cbxPaperUsage = new System.Windows.Forms.ComboBox();
-            this.gbxSuspend = new System.Windows.Forms.GroupBox();
+            this.gbxPrintKind = new System.Windows.Forms.GroupBox();
             this.cbxPrintKind = new System.Windows.Forms.ComboBox();
             this.lblPrintSettings = new System.Windows.Forms.Label();
-            this.gbxUSB = new System.Windows.Forms.GroupBox();
+            this.gbxKleur = new System.Windows.Forms.GroupBox();
             this.cbxKleur = new System.Windows.Forms.ComboBox();
             this.gbxWrapPrint = new System.Windows.Forms.GroupBox();
             this.cbxPrintPapier = new System.Windows.Forms.ComboBox();
@@ -136,9 +136,9 @@ namespace ESSaverMonitor
             this.panel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.grbxScheme.SuspendLayout();
-            this.grbxApplicationThreshold.SuspendLayout();
-            this.gbxSuspend.SuspendLayout();
-            this.gbxUSB.SuspendLayout();
+            this.gbxPaperUsage.SuspendLayout();
+            this.gbxPrintKind.SuspendLayout();
+            this.gbxKleur.SuspendLayout();
             this.gbxWrapPrint.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
@@ -243,7 +243,7 @@ namespace ESSaverMonitor
             this.lblCarbonSave.Size = new System.Drawing.Size(72, 18);
             this.lblCarbonSave.TabIndex = 25;
             this.lblCarbonSave.Text = "0 kg CO2";
-            this.lblCarbonSave.Click += new System.EventHandler(this.lblCarbon_Click);
+            this.lblCarbonSave.Click += new System.EventHandler(this.lblCarbonSave_Click);
             // 
             // lblEstimated
             // 
@@ -331,10 +331,10 @@ namespace ESSaverMonitor
             this.panel2.BackColor = System.Drawing.Color.Transparent;
             this.panel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.panel2.Controls.Add(this.grbxScheme);
-            this.panel2.Controls.Add(this.grbxApplicationThreshold);
-            this.panel2.Controls.Add(this.gbxSuspend);
+            this.panel2.Controls.Add(this.gbxPaperUsage);
+            this.panel2.Controls.Add(this.gbxPrintKind);
             this.panel2.Controls.Add(this.lblPrintSettings);
-            this.panel2.Controls.Add(this.gbxUSB);
+            this.panel2.Controls.Add(this.gbxKleur);
             this.panel2.Controls.Add(this.gbxWrapPrint);
             this.panel2.Location = new System.Drawing.Point(165, 3);
             this.panel2.Name = "panel2";
@@ -356,18 +356,18 @@ namespace ESSaverMonitor
             this.grbxScheme.TabStop = false;
             this.grbxScheme.Text = "Load or Save scheme";
             // 
-            // grbxApplicationThreshold
+            // gbxPaperUsage
             // 
-            this.grbxApplicationThreshold.BackColor = System.Drawing.Color.Transparent;
-            this.grbxApplicationThreshold.Controls.Add(this.cbxPaperUsage);
-            this.grbxApplicationThreshold.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.grbxApplicationThreshold.ForeColor = System.Drawing.SystemColors.HotTrack;
-            this.grbxApplicationThreshold.Location = new System.Drawing.Point(8, 129);
-            this.grbxApplicationThreshold.Name = "grbxApplicationThreshold";
-            this.grbxApplicationThreshold.Size = new System.Drawing.Size(333, 48);
-            this.grbxApplicationThreshold.TabIndex = 79;
-            this.grbxApplicationThreshold.TabStop = false;
-            this.grbxApplicationThreshold.Text = "Papierverbruik";
+            this.gbxPaperUsage.BackColor = System.Drawing.Color.Transparent;
+            this.gbxPaperUsage.Controls.Add(this.cbxPaperUsage);
+            this.gbxPaperUsage.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gbxPaperUsage.ForeColor = System.Drawing.SystemColors.HotTrack;
+            this.gbxPaperUsage.Location = new System.Drawing.Point(8, 129);
+            this.gbxPaperUsage.Name = "gbxPaperUsage";
+            this.gbxPaperUsage.Size = new System.Drawing.Size(333, 48);
+            this.gbxPaperUsage.TabIndex = 79;
+            this.gbxPaperUsage.TabStop = false;
+            this.gbxPaperUsage.Text = "Papierverbruik";
             // 
             // cbxPaperUsage
             // 
@@ -382,18 +382,18 @@ namespace ESSaverMonitor
             this.cbxPaperUsage.Size = new System.Drawing.Size(311, 21);
             this.cbxPaperUsage.TabIndex = 1;
             // 
-            // gbxSuspend
+            // gbxPrintKind
             // 
-            this.gbxSuspend.BackColor = System.Drawing.Color.Transparent;
-            this.gbxSuspend.Controls.Add(this.cbxPrintKind);
-            this.gbxSuspend.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.gbxSuspend.ForeColor = System.Drawing.SystemColors.HotTrack;
-            this.gbxSuspend.Location = new System.Drawing.Point(8, 183);
-            this.gbxSuspend.Name = "gbxSuspend";
-            this.gbxSuspend.Size = new System.Drawing.Size(333, 43);
-            this.gbxSuspend.TabIndex = 77;
-            this.gbxSuspend.TabStop = false;
-            this.gbxSuspend.Text = "Print vorm";
+            this.gbxPrintKind.BackColor = System.Drawing.Color.Transparent;
+            this.gbxPrintKind.Controls.Add(this.cbxPrintKind);
+            this.gbxPrintKind.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gbxPrintKind.ForeColor = System.Drawing.SystemColors.HotTrack;
+            this.gbxPrintKind.Location = new System.Drawing.Point(8, 183);
+            this.gbxPrintKind.Name = "gbxPrintKind";
+            this.gbxPrintKind.Size = new System.Drawing.Size(333, 43);
+            this.gbxPrintKind.TabIndex = 77;
+            this.gbxPrintKind.TabStop = false;
+            this.gbxPrintKind.Text = "Print vorm";
             // 
             // cbxPrintKind
             // 
@@ -420,18 +420,18 @@ namespace ESSaverMonitor
             this.lblPrintSettings.TabIndex = 78;
             this.lblPrintSettings.Text = "Print settings";
             // 
-            // gbxUSB
+            // gbxKleur
             // 
-            this.gbxUSB.BackColor = System.Drawing.Color.Transparent;
-            this.gbxUSB.Controls.Add(this.cbxKleur);
-            this.gbxUSB.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.gbxUSB.ForeColor = System.Drawing.SystemColors.HotTrack;
-            this.gbxUSB.Location = new System.Drawing.Point(8, 81);
-            this.gbxUSB.Name = "gbxUSB";
-            this.gbxUSB.Size = new System.Drawing.Size(333, 42);
-            this.gbxUSB.TabIndex = 76;
-            this.gbxUSB.TabStop = false;
-            this.gbxUSB.Text = "Kleur";
+            this.gbxKleur.BackColor = System.Drawing.Color.Transparent;
+            this.gbxKleur.Controls.Add(this.cbxKleur);
+            this.gbxKleur.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gbxKleur.ForeColor = System.Drawing.SystemColors.HotTrack;
+            this.gbxKleur.Location = new System.Drawing.Point(8, 81);
+            this.gbxKleur.Name = "gbxKleur";
+            this.gbxKleur.Size = new System.Drawing.Size(333, 42);
+            this.gbxKleur.TabIndex = 76;
+            this.gbxKleur.TabStop = false;
+            this.gbxKleur.Text = "Kleur";
             // 
             // cbxKleur
             // 
@@ -447,7 +447,7 @@ namespace ESSaverMonitor
             this.cbxKleur.Name = "cbxKleur";
             this.cbxKleur.Size = new System.Drawing.Size(311, 21);
             this.cbxKleur.TabIndex = 1;
-            this.cbxKleur.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
+            this.cbxKleur.SelectedIndexChanged += new System.EventHandler(this.cbxKleur_SelectedIndexChanged);
             // 
             // gbxWrapPrint
             // 
@@ -636,9 +636,9 @@ namespace ESSaverMonitor
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
             this.grbxScheme.ResumeLayout(false);
-            this.grbxApplicationThreshold.ResumeLayout(false);
-            this.gbxSuspend.ResumeLayout(false);
-            this.gbxUSB.ResumeLayout(false);
+            this.gbxPaperUsage.ResumeLayout(false);
+            this.gbxPrintKind.ResumeLayout(false);
+            this.gbxKleur.ResumeLayout(false);
             this.gbxWrapPrint.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
@@ -719,9 +719,9 @@ namespace ESSaverMonitor
             Color colGroepsbox = ColorTranslator.FromHtml("#0d8a2e");
             Color colSlider = ColorTranslator.FromHtml("#acadb1");
             gbxWrapPrint.ForeColor = colGroepsbox;
-            gbxSuspend.ForeColor = colGroepsbox;
-            gbxUSB.ForeColor = colGroepsbox;
-            grbxApplicationThreshold.ForeColor = colGroepsbox;
+            gbxPrintKind.ForeColor = colGroepsbox;
+            gbxKleur.ForeColor = colGroepsbox;
+            gbxPaperUsage.ForeColor = colGroepsbox;
             grbxScheme.ForeColor = colGroepsbox;
             gbxPaperUse.ForeColor = colGroepsbox;
 
@@ -880,7 +880,7 @@ namespace ESSaverMonitor
 
         #endregion
 
-        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbxKleur_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
@@ -897,7 +897,7 @@ namespace ESSaverMonitor
             byte redhexValue = Convert.ToByte(redValue);
         }
 
-        private void lblCarbon_Click(object sender, EventArgs e)
+        private void lblCarbonSave_Click(object sender, EventArgs e)
         {
 
         }
