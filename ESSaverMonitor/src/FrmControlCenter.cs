@@ -999,36 +999,29 @@ namespace ESSaverMonitor
 		/// </summary>
 		public int SetBrightness(int saveValue)
 		{
-			int num = 0;
+			int res = 0;
 			try
 			{
 				OperatingSystem oSVersion = Environment.OSVersion;
 				if (oSVersion.ToString().IndexOf("Windows NT 6") != -1)
 				{
-					int num2 = 100;
+					int newValue = 100;
 					// Maps the save level to a brightness percentage. For example, 5 gives 100, 15
 					// gives 95, 55 gives 75 and 95 gives 50.
-					num2 = ((saveValue < 10) ? 100 : ((saveValue >= 10 && saveValue < 20) ? 95 : ((saveValue >= 20 && saveValue < 30) ? 90 : ((saveValue >= 30 && saveValue < 40) ? 85 : ((saveValue >= 40 && saveValue < 50) ? 80 : ((saveValue >= 50 && saveValue < 60) ? 75 : ((saveValue >= 60 && saveValue < 70) ? 70 : ((saveValue >= 70 && saveValue < 80) ? 65 : ((saveValue >= 80 && saveValue < 90) ? 60 : ((saveValue >= 90 && saveValue <= 100) ? 50 : num2))))))))));
+					newValue = ((saveValue < 10) ? 100 : ((saveValue >= 10 && saveValue < 20) ? 95 : ((saveValue >= 20 && saveValue < 30) ? 90 : ((saveValue >= 30 && saveValue < 40) ? 85 : ((saveValue >= 40 && saveValue < 50) ? 80 : ((saveValue >= 50 && saveValue < 60) ? 75 : ((saveValue >= 60 && saveValue < 70) ? 70 : ((saveValue >= 70 && saveValue < 80) ? 65 : ((saveValue >= 80 && saveValue < 90) ? 60 : ((saveValue >= 90 && saveValue <= 100) ? 50 : newValue))))))))));
 					ManagementScope scope = new ManagementScope("root\\WMI");
 					SelectQuery query = new SelectQuery("WmiMonitorBrightnessMethods");
 					using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
 					using ManagementObjectCollection objectCollection = managementObjectSearcher.Get();
 					foreach (ManagementObject item in objectCollection)
 					{
-						ManagementObject managementObject = item;
-						string methodName = "WmiSetBrightness";
 						// WmiSetBrightness takes a timeout first and the brightness percentage
 						// second.
-						object[] array = new object[2]
-						{
-							uint.MaxValue,
-							num2
-						};
-                        managementObject.InvokeMethod(methodName, array);
+                        item.InvokeMethod("WmiSetBrightness", new object[] { uint.MaxValue, newValue });
 						// Only the first monitor returned by WMI is adjusted.
 						break;
 					}
-					num = num2;
+					res = newValue;
 				}
 
 			}
@@ -1036,25 +1029,25 @@ namespace ESSaverMonitor
 			{
 				ErrorLogger.ErrorLogger errorLogger = new ErrorLogger.ErrorLogger();
 				errorLogger.WriteToErrorLog(e.Message, e.StackTrace, e.InnerException + "FrmControlCenter.SetBrightness");
-				num = 100;
+				res = 100;
 			}
-			return num;
+			return res;
 		}
 
 		public void CalculateSavings()
 		{
 			// Savings scale linearly with the level. For example, level 50 with a SavingsPotential
 			// of 200 kWh gives 100 kWh.
-			double num = (double)(int)colorSliderSave.Value * essaverSingleton.SavingsPotential / 100.0;
-			lblSavedEnergy.Text = $"{num:0.00}" + " kWh";
+			double savedKwh = colorSliderSave.Value * essaverSingleton.SavingsPotential / 100.0;
+			lblSavedEnergy.Text = $"{savedKwh:0.00}" + " kWh";
 			// The factor 0.001 turns CarbonPerKwh from grams to kg. For example, 100 kWh at 500
 			// g/kWh gives "50.00 kg CO2".
-			lblCarbon.Text = $"{num * essaverSingleton.CarbonPerKwh * 0.001:0.00}" + " kg CO2";
+			lblCarbon.Text = $"{savedKwh * essaverSingleton.CarbonPerKwh * 0.001:0.00}" + " kg CO2";
 			// The factor 0.01 turns EuroPerKwh from cents to euros. For example, 100 kWh at 20
 			// cents gives "€ 20.00".
-			lblSavedCost.Text = "€ " + $"{num * essaverSingleton.EuroPerKwh * 0.01:0.00}";
+			lblSavedCost.Text = "€ " + $"{savedKwh * essaverSingleton.EuroPerKwh * 0.01:0.00}";
 			lblSaveAmount.Text = colorSliderSave.Value + " %";
-			aquaGaugeSaveAmount.Value = (float)(int)colorSliderSave.Value;
+			aquaGaugeSaveAmount.Value = colorSliderSave.Value;
 		}
 
 		private void FrmControlCenter_Load(object sender, EventArgs e)
@@ -1067,40 +1060,40 @@ namespace ESSaverMonitor
 				lblSaveAmount.Text = Convert.ToString(essaverSingleton.SaveValuesAmount) + " %";
 				aquaGaugeSaveAmount.Value = (float)essaverSingleton.SaveValuesAmount;
 				CalculateSavings();
-				Color color = ColorTranslator.FromHtml("#444349");
-				Color color2 = ColorTranslator.FromHtml("#0d8a2e");
+				Color textColor = ColorTranslator.FromHtml("#444349");
+				Color groupBoxColor = ColorTranslator.FromHtml("#0d8a2e");
 				Color barInnerColor = ColorTranslator.FromHtml("#acadb1");
-				gbxDisplay.ForeColor = color2;
-				gbxHD.ForeColor = color2;
-				gbxPowerPlan.ForeColor = color2;
-				gbxSuspend.ForeColor = color2;
-				gbxUSB.ForeColor = color2;
-				groupBoxHardware.ForeColor = color2;
-				groupBoxDimDisplay.ForeColor = color2;
-				grbxApplicationThreshold.ForeColor = color2;
-				grbxBrightness.ForeColor = color2;
-				grbxScheme.ForeColor = color2;
-				lblDisplay.ForeColor = color;
-				lblDimDisplay.ForeColor = color;
-				lblEstimated.ForeColor = color;
-				lblEnergy.ForeColor = color;
-				lblEuro.ForeColor = color;
-				lblHD.ForeColor = color;
-				lblSaveAmount.ForeColor = color;
-				lblSavedCost.ForeColor = color;
-				lblSavedEnergy.ForeColor = color;
-				lblSuspend.ForeColor = color;
-				lblUSB.ForeColor = color;
-				lblWork.ForeColor = color;
-				lblApplicationThreshold.ForeColor = color;
-				lblAtCost.ForeColor = color;
-				lblCarbon.ForeColor = color;
-				lblCO2.ForeColor = color;
-				lblDblClick.ForeColor = color;
-				lblPercentageSavePotential.ForeColor = color;
+				gbxDisplay.ForeColor = groupBoxColor;
+				gbxHD.ForeColor = groupBoxColor;
+				gbxPowerPlan.ForeColor = groupBoxColor;
+				gbxSuspend.ForeColor = groupBoxColor;
+				gbxUSB.ForeColor = groupBoxColor;
+				groupBoxHardware.ForeColor = groupBoxColor;
+				groupBoxDimDisplay.ForeColor = groupBoxColor;
+				grbxApplicationThreshold.ForeColor = groupBoxColor;
+				grbxBrightness.ForeColor = groupBoxColor;
+				grbxScheme.ForeColor = groupBoxColor;
+				lblDisplay.ForeColor = textColor;
+				lblDimDisplay.ForeColor = textColor;
+				lblEstimated.ForeColor = textColor;
+				lblEnergy.ForeColor = textColor;
+				lblEuro.ForeColor = textColor;
+				lblHD.ForeColor = textColor;
+				lblSaveAmount.ForeColor = textColor;
+				lblSavedCost.ForeColor = textColor;
+				lblSavedEnergy.ForeColor = textColor;
+				lblSuspend.ForeColor = textColor;
+				lblUSB.ForeColor = textColor;
+				lblWork.ForeColor = textColor;
+				lblApplicationThreshold.ForeColor = textColor;
+				lblAtCost.ForeColor = textColor;
+				lblCarbon.ForeColor = textColor;
+				lblCO2.ForeColor = textColor;
+				lblDblClick.ForeColor = textColor;
+				lblPercentageSavePotential.ForeColor = textColor;
 				colorSliderSave.BarInnerColor = barInnerColor;
-				colorSliderSave.BarOuterColor = color;
-				colorSliderSave.ElapsedOuterColor = color2;
+				colorSliderSave.BarOuterColor = textColor;
+				colorSliderSave.ElapsedOuterColor = groupBoxColor;
                 // Keeps the stored amount within MinSaveValue..MaxSaveValue.
                 if (essaverSingleton.SaveValuesAmount < essaverSingleton.MinSaveValue)
                 {
@@ -1125,10 +1118,10 @@ namespace ESSaverMonitor
 				pictureBoxRouter.Visible = essaverSingleton.DisableRouter;
 				pictureBoxWebCam.Visible = essaverSingleton.DisableWebcam;
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
 				ErrorLogger.ErrorLogger errorLogger = new ErrorLogger.ErrorLogger();
-				errorLogger.WriteToErrorLog(e2.Message, e2.StackTrace, e2.InnerException + "FrmControlCenter.OnLoad");
+				errorLogger.WriteToErrorLog(ex.Message, ex.StackTrace, ex.InnerException + "FrmControlCenter.OnLoad");
 			}
 			finally
 			{
@@ -1168,9 +1161,9 @@ namespace ESSaverMonitor
 		private void SetSaveScheme()
 		{
 			// Levels outside 0..100 change nothing at all, not even powercfg.
-			if ((int)colorSliderSave.Value >= 0 && (int)colorSliderSave.Value <= 100)
+			if (colorSliderSave.Value >= 0 && colorSliderSave.Value <= 100)
 			{
-				switch ((int)colorSliderSave.Value)
+				switch (colorSliderSave.Value)
 				{
 				case 0:
 				case 1:
@@ -1504,43 +1497,43 @@ namespace ESSaverMonitor
 					break;
 				}
 				// Mirrors the level onto the read-only brightness slider, range 1..10.
-				if ((int)colorSliderSave.Value < 10)
+				if (colorSliderSave.Value < 10)
 				{
 					colorSliderBrightnessPlan.Value = 1;
 				}
-				else if ((int)colorSliderSave.Value >= 10 && (int)colorSliderSave.Value < 20)
+				else if (colorSliderSave.Value >= 10 && colorSliderSave.Value < 20)
 				{
 					colorSliderBrightnessPlan.Value = 2;
 				}
-				else if ((int)colorSliderSave.Value >= 20 && (int)colorSliderSave.Value < 30)
+				else if (colorSliderSave.Value >= 20 && colorSliderSave.Value < 30)
 				{
 					colorSliderBrightnessPlan.Value = 3;
 				}
-				else if ((int)colorSliderSave.Value >= 30 && (int)colorSliderSave.Value < 40)
+				else if (colorSliderSave.Value >= 30 && colorSliderSave.Value < 40)
 				{
 					colorSliderBrightnessPlan.Value = 4;
 				}
-				else if ((int)colorSliderSave.Value >= 40 && (int)colorSliderSave.Value < 50)
+				else if (colorSliderSave.Value >= 40 && colorSliderSave.Value < 50)
 				{
 					colorSliderBrightnessPlan.Value = 5;
 				}
-				else if ((int)colorSliderSave.Value >= 50 && (int)colorSliderSave.Value < 60)
+				else if (colorSliderSave.Value >= 50 && colorSliderSave.Value < 60)
 				{
 					colorSliderBrightnessPlan.Value = 6;
 				}
-				else if ((int)colorSliderSave.Value >= 60 && (int)colorSliderSave.Value < 70)
+				else if (colorSliderSave.Value >= 60 && colorSliderSave.Value < 70)
 				{
 					colorSliderBrightnessPlan.Value = 7;
 				}
-				else if ((int)colorSliderSave.Value >= 70 && (int)colorSliderSave.Value < 80)
+				else if (colorSliderSave.Value >= 70 && colorSliderSave.Value < 80)
 				{
 					colorSliderBrightnessPlan.Value = 8;
 				}
-				else if ((int)colorSliderSave.Value >= 80 && (int)colorSliderSave.Value < 90)
+				else if (colorSliderSave.Value >= 80 && colorSliderSave.Value < 90)
 				{
 					colorSliderBrightnessPlan.Value = 9;
 				}
-				else if ((int)colorSliderSave.Value >= 90 && (int)colorSliderSave.Value <= 100)
+				else if (colorSliderSave.Value >= 90 && colorSliderSave.Value <= 100)
 				{
 					colorSliderBrightnessPlan.Value = 10;
 				}
@@ -1674,19 +1667,19 @@ namespace ESSaverMonitor
 		/// </summary>
 		private static string StringToPath(string str)
 		{
-			char c = ' ';
-			int num = 0;
+			char delimiter = ' ';
+			int start = 0;
 			if (str[0] == '"')
 			{
-				c = '"';
-				num = 1;
+				delimiter = '"';
+				start = 1;
 			}
 			// Starts at 1, so a leading quote is never taken as its own closing quote.
 			for (int i = 1; i < str.Length; i++)
 			{
-				if (str[i] == c)
+				if (str[i] == delimiter)
 				{
-					return str.Substring(num, i - num);
+					return str.Substring(start, i - start);
 				}
 			}
 			return str;
