@@ -424,8 +424,7 @@ namespace ESSaverMonitor
                                     }
                                     else
                                     {
-                                        string strFileName = openFileDialog.FileName;
-                                        essaversingleton.DatabaseLocation = strFileName;
+                                        essaversingleton.DatabaseLocation = openFileDialog.FileName;
                                         essaversingleton.SetIniValues();
                                     }
                                 }
@@ -504,8 +503,8 @@ namespace ESSaverMonitor
                         }
 
 
-                        XmlCharacterisations xmlChartacterizations = XmlCharacterisations.Instance;
-                        essaversingleton.PowerMemory = xmlChartacterizations.MemoryWatt;
+                        XmlCharacterisations xmlCharacterisations = XmlCharacterisations.Instance;
+                        essaversingleton.PowerMemory = xmlCharacterisations.MemoryWatt;
 
                         SplashScreen.SetStatus("Starting monitoring");
 
@@ -534,7 +533,7 @@ namespace ESSaverMonitor
                         var _WPS = new WinPowerSchema();
                         // Hibernate is enabled only for the exact, case-sensitive value
                         // "Hibernate". Any other SuspendState disables it.
-                        bool blnHiber = essaversingleton.SuspendState == "Hibernate" ? true : false;
+                        bool blnHiber = essaversingleton.SuspendState == "Hibernate";
                         _WPS.EnableHibernate(blnHiber);
 
 
@@ -610,8 +609,7 @@ namespace ESSaverMonitor
                                     var fm = new FrmUpdate(machineGUID);
 
                                     fm.RetrievedVersionString = wsc.RetrievedVersionString;
-                                    Rectangle resolution = default(Rectangle);
-                                    resolution = Screen.PrimaryScreen.WorkingArea;
+                                    Rectangle resolution = Screen.PrimaryScreen.WorkingArea;
                                     fm.Top = resolution.Height - fm.Height;
                                     fm.Left = resolution.Width - fm.Width - 100;
                                     fm.ShowDialog();
@@ -738,8 +736,7 @@ namespace ESSaverMonitor
 
                 // Places the form at the bottom of the working area, 100 px from the right. For a
                 // 1920x1040 working area and a 400x300 form: Top = 740, Left = 1420.
-                Rectangle resolution = default(Rectangle);
-                resolution = Screen.PrimaryScreen.WorkingArea;
+                Rectangle resolution = Screen.PrimaryScreen.WorkingArea;
                 fm.Top = resolution.Height - fm.Height;
                 fm.Left = resolution.Width - fm.Width - 100;
 
@@ -757,8 +754,7 @@ namespace ESSaverMonitor
 
                 var fm = new FrmPrintCenter();
 
-                Rectangle resolution = default(Rectangle);
-                resolution = Screen.PrimaryScreen.WorkingArea;
+                Rectangle resolution = Screen.PrimaryScreen.WorkingArea;
                 fm.Top = resolution.Height - fm.Height;
                 fm.Left = resolution.Width - fm.Width - 100;
 
@@ -854,8 +850,7 @@ namespace ESSaverMonitor
 
             FrmActiveApplications fm = new FrmActiveApplications(this);
 
-            Rectangle resolution = default(Rectangle);
-            resolution = Screen.PrimaryScreen.WorkingArea;
+            Rectangle resolution = Screen.PrimaryScreen.WorkingArea;
             fm.Top = resolution.Height - fm.Height;
             fm.Left = resolution.Width - fm.Width - 100;
 
@@ -952,7 +947,6 @@ namespace ESSaverMonitor
                 if (wsc.IsAbleToCommunicate())
                 {
                     ShowBalloontip("Energieverbruiken worden gedeeld met centrale server.","");
-                    TimeSpan tsp = DateTime.Now - StartDateTime;
                     string uploaded = wsc.UploadStatistics(_erf, machineGUID);
                     ResetCounters();
                     // Rows that did not reach the server stay unsent, for SendNotSentUsages.
@@ -1107,7 +1101,7 @@ namespace ESSaverMonitor
 
             try
             {
-                double _totalWatt = energyscheme.TotalkWhUsage + processmonitor.TotalkWhUsage +
+                double _totalkWh = energyscheme.TotalkWhUsage + processmonitor.TotalkWhUsage +
                                     screenmonitor.TotalkWhUsage + wmiEvent.TotalkWhUsage;
 
                 if (usages == null)
@@ -1308,11 +1302,11 @@ namespace ESSaverMonitor
                         if (essaversingleton.IsTextValidated(essaversingleton.Upload))
                         {
                             int _reliablevalue = Convert.ToInt16(essaversingleton.Upload);
-                            int _iDayOfMonth = 0;
+                            int _remainder = 0;
 
                             // Every _reliablevalue days: on the days of the year that it divides.
-                            Math.DivRem(DateTime.Now.DayOfYear, _reliablevalue, out _iDayOfMonth);
-                            if (_iDayOfMonth == 0)
+                            Math.DivRem(DateTime.Now.DayOfYear, _reliablevalue, out _remainder);
+                            if (_remainder == 0)
                             {
                                 SendToWebServer(_erf);
                             }
@@ -1345,7 +1339,7 @@ namespace ESSaverMonitor
                                        processmonitor.CurrentWattUsage + screenmonitor.CurrentWattUsage +
                                        wmiEvent.CurrentWattUsage + essaversingleton.PowerPC + wmi.CurrentWifiWattUsage;
 
-                    double _totalWatt = energyscheme.TotalkWhUsage + usbmonitor.usbhandler.TotalkWhUsage + processmonitor.TotalkWhUsage  +
+                    double _totalkWh = energyscheme.TotalkWhUsage + usbmonitor.usbhandler.TotalkWhUsage + processmonitor.TotalkWhUsage  +
                              screenmonitor.TotalkWhUsage + wmiEvent.TotalkWhUsage + wmi.TotalkWhUsageWifi;
 
                     // The target is found by the window title "ESSaver". When no such window
@@ -1363,7 +1357,7 @@ namespace ESSaverMonitor
                             usages.TotalSaveprocessorkwh .ToString("0.0000",
                                 CultureInfo.InvariantCulture);
 
-                        string _totalIdleEnergySiaved = (wmi.TotalkWhSavedWifi + usages.TotalSavehardwarekwh ).ToString("0.0000",
+                        string _totalIdleEnergySaved = (wmi.TotalkWhSavedWifi + usages.TotalSavehardwarekwh ).ToString("0.0000",
                             CultureInfo.InvariantCulture);
 
                         string _totalkWhUser = usages.Totaluserkwh.ToString("0.000",
@@ -1380,9 +1374,9 @@ namespace ESSaverMonitor
                         // "120|0.0123|0.0456|3600|0.500|5|45.000|0.123|7200". InvariantCulture
                         // keeps '.' as the decimal separator.
                         string _message = _strTotalProcesses + "|" + _strTotalProcessEnergySaved + "|" +
-                                          _totalIdleEnergySiaved + "|" + _strTotalUserTime + "|" + _totalkWhUser +
+                                          _totalIdleEnergySaved + "|" + _strTotalUserTime + "|" + _totalkWhUser +
                                           "|5|" + CurrentWattUsage.ToString("0.000",
-                                              CultureInfo.InvariantCulture) + "|" + _totalWatt.ToString("0.000",
+                                              CultureInfo.InvariantCulture) + "|" + _totalkWh.ToString("0.000",
                                                   CultureInfo.InvariantCulture) + "|" +
                                           Math.Round(ts.TotalSeconds).ToString();
 

@@ -44,7 +44,7 @@ namespace ESSaverMonitor
 			this.m_parent = frmMain;
             // Reading base.Handle creates the window, which has to exist before it can be
             // registered.
-            if (!SessionChangeHandler.WTSRegisterSessionNotification(base.Handle, 0))
+            if (!SessionChangeHandler.WTSRegisterSessionNotification(base.Handle, NotifyForThisSession))
             {
                 Marshal.ThrowExceptionForHR(Marshal.GetLastWin32Error());
             }
@@ -59,14 +59,14 @@ namespace ESSaverMonitor
 
 		protected override void WndProc(ref Message m)
 		{
-			// 689 is WM_WTSSESSION_CHANGE (0x2B1). In that message, wParam 7 means lock and 8
-			// means unlock. Every message still goes on to base.WndProc.
-			if (m.Msg == 689)
+			// WM_WTSSESSION_CHANGE (0x2B1) carries WTS_SESSION_LOCK or WTS_SESSION_UNLOCK in
+			// wParam. Every message still goes on to base.WndProc.
+			if (m.Msg == WMWTSSessionChange)
 			{
 				int wParam = m.WParam.ToInt32();
-				if (wParam != 7)
+				if (wParam != WTS_SESSION_LOCK)
 				{
-					if (wParam == 8)
+					if (wParam == WTS_SESSION_UNLOCK)
 					{
 						this.OnMachineUnlocked(EventArgs.Empty);
 					}
@@ -87,7 +87,7 @@ namespace ESSaverMonitor
 			OccuranceLog log = OccuranceLog.Instance;
 			// Logs the lock before hibernating, because SetSuspendState can put the machine to
 			// sleep before anything after it runs.
-			log.FindAddUpdateOccuranceSQlite("Windows Locked: Hibernation/Suspend", 0, 0, 0, 0, false);
+			log.FindAddUpdateOccuranceSQlite(WindowsLockedHibernation, 0, 0, 0, 0, false);
 			ESSaverBase.ESSaverSingleton singleInstance = ESSaverBase.ESSaverSingleton.Instance;
 			if (singleInstance.WindowsKeyL == ESSaverBase.ESSaverSingleton.WindowsL.Hibernate)
             {
@@ -121,9 +121,9 @@ namespace ESSaverMonitor
         {
             try
             {
-                ESSaverSingleton ESSettingstmp = ESSaverSingleton.Instance;
+                ESSaverSingleton settings = ESSaverSingleton.Instance;
                 // Only the exact string "Hibernate" chooses hibernation; any other value suspends.
-                if (ESSettingstmp.SuspendState == "Hibernate")
+                if (settings.SuspendState == "Hibernate")
                 {
                     // The arguments are force=false and disableWakeEvent=false, so applications
                     // may veto the request and wake events stay enabled.
