@@ -175,11 +175,11 @@ namespace ESSaverMonitor
                     var scope = new ManagementScope("root\\WMI");
                     var q = new SelectQuery("WmiMonitorBrightnessMethods");
                     using var searcher = new ManagementObjectSearcher(scope, q);
-                    using ManagementObjectCollection res2 = searcher.Get();
+                    using ManagementObjectCollection monitors = searcher.Get();
 
-                    foreach (ManagementObject umo in res2)
+                    foreach (ManagementObject monitor in monitors)
                     {
-                        umo.InvokeMethod("WmiSetBrightness", new object[] {UInt32.MaxValue, newValue});
+                        monitor.InvokeMethod("WmiSetBrightness", new object[] {UInt32.MaxValue, newValue});
                         break;
                     }
                     res = newValue;
