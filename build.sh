@@ -13,11 +13,11 @@ if ls stubs/win32/*.c >/dev/null 2>&1; then
   gcc -shared -fPIC -O2 -Wl,-z,nodelete -o bin/libwin32stub.so stubs/win32/*.c -lX11 -lXss -lXRes -ldl
 fi
 # The string tables: the neutral table and the en-US table that the code checks for.
-if [ -f 003_ESSaverProcess/Resources/resource.txt ]; then
-  resgen 003_ESSaverProcess/Resources/resource.txt bin/Resources/resource.resources >/dev/null
+if [ -f ESSaverProcess/Resources/resource.txt ]; then
+  resgen ESSaverProcess/Resources/resource.txt bin/Resources/resource.resources >/dev/null
   cp bin/Resources/resource.resources bin/Resources/resource.en-US.resources
 fi
 # An empty database from the schema, laid once (a database in use is kept).
-if [ -f 003_ESSaverProcess/essaver.sql ] && [ ! -f bin/essaver.sqlite ]; then
-  sqlite3 bin/essaver.sqlite < 003_ESSaverProcess/essaver.sql
+if [ -f ESSaverProcess/essaver.sql ] && [ ! -f bin/essaver.sqlite ]; then
+  sqlite3 bin/essaver.sqlite < ESSaverProcess/essaver.sql
 fi
