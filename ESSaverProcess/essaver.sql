@@ -22,8 +22,8 @@ CREATE TABLE tblusages (
 	senttoweb INTEGER NOT NULL DEFAULT 0
 );
 
--- Per-process figures (ProcessMonitor.SaveProcessUsages, KillProcess; issue 5).
--- frmShutdownProcess reads KWHSaved, CarbonSaved, EuroSaved and sets shutdowndatum ("" = not shut down).
+-- Per-process figures (ProcessMonitor.SaveProcessUsages, KillProcess).
+-- FrmShutdownProcess reads KWHSaved, CarbonSaved, EuroSaved and sets shutdowndatum ("" = not shut down).
 CREATE TABLE tblProcessUsages (
 	processname TEXT PRIMARY KEY COLLATE NOCASE,
 	KWHUsed REAL NOT NULL DEFAULT 0,
@@ -37,7 +37,7 @@ CREATE TABLE tblProcessUsages (
 	shutdowndatum TEXT NOT NULL DEFAULT ''
 );
 
--- USB devices seen (USBMonitor; issue 6). FrmRealTimeUsagesHardware.LoadUSBDevicesDB reads it.
+-- USB devices seen (USBMonitor). FrmRealTimeUsagesHardware.LoadUSBDevicesDB reads it.
 CREATE TABLE tblUSB (
 	USBName TEXT PRIMARY KEY,
 	Watt REAL NOT NULL DEFAULT 0,
@@ -45,8 +45,8 @@ CREATE TABLE tblUSB (
 );
 
 -- The occurrence log (OccuranceLog.FindAddUpdateOccuranceSQlite, UpdateLockedRecord): one entry per text,
--- added to on every occurrence. Savings = the flag (figures are savings); Open = 1 while an entry
--- logged without figures (flag false) is still running, e.g. "Windows Locked" until the unlock.
+-- added to on every occurrence. Savings = 1 when the figures are savings; Open = 1 while an entry
+-- logged without figures (savings false) is still running, e.g. "Windows Locked" until the unlock.
 CREATE TABLE tblOccurances (
 	id INTEGER PRIMARY KEY AUTOINCREMENT,
 	Occurance TEXT NOT NULL UNIQUE,
@@ -62,7 +62,7 @@ CREATE TABLE tblOccurances (
 );
 
 -- CPU characteristics XML as the web service returns it (Characteristics), read by XmlCharacterisations
--- for this machine's CPU (ESSaverSingleton.CPUType). Format: /tmp/team/characteristics-format.md.
+-- for this machine's CPU (ESSaverSingleton.CPUType), in the format that XmlCharacterisations describes.
 CREATE TABLE tblCharacteristics (
 	cpu TEXT PRIMARY KEY,
 	xml TEXT NOT NULL,

@@ -983,7 +983,7 @@ namespace ESSaverMonitor
             usages.TotalUsageUsers = 0;
             usages.TotalSavehardwarekwh = 0;
             usages.TotalSaveprocessorkwh = 0;
-            usages.TotalSaveusertijd = 0;
+            usages.TotalSaveuserkwh = 0;
         }
 
         /// <summary>
@@ -1271,7 +1271,7 @@ namespace ESSaverMonitor
                 // Written only when positive, so a zero total keeps the last stored values.
                 // Math.Abs and InvariantCulture keep the ini values non-negative and dot-separated
                 // whatever the system locale.
-                double _totkwh = usages.TotalSavehardwarekwh + usages.TotalSaveprocessorkwh + usages.TotalSaveusertijd + wmi.TotalkWhSavedWifi;
+                double _totkwh = usages.TotalSavehardwarekwh + usages.TotalSaveprocessorkwh + usages.TotalSaveuserkwh + wmi.TotalkWhSavedWifi;
                 if (_totkwh > 0)
                 {
                     ESSaverFunctions esf = ESSaverFunctions.Instance;

@@ -6,7 +6,7 @@ namespace ESSaverBase
 {
 	/// <summary>
 	/// The ESSaver database: essaver.sqlite in the folder of the INI's DatabaseLocation, opened as the
-	/// first commit's forms open it. Values go in as parameters @p0, @p1, ... in the order given.
+	/// forms open it. Values go in as parameters @p0, @p1, ... in the order given.
 	/// </summary>
 	public static class Database
 	{

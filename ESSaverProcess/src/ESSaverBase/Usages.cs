@@ -31,7 +31,7 @@ namespace ESSaverBase
 		public double TotalUsageUsers { get; set; }
 		public double TotalSavehardwarekwh { get; set; }
 		public double TotalSaveprocessorkwh { get; set; }
-		public double TotalSaveusertijd { get; set; }
+		public double TotalSaveuserkwh { get; set; }
 		public double Totaluserkwh { get; private set; }
 		public double TotalUserTime { get; private set; }
 
@@ -52,7 +52,7 @@ namespace ESSaverBase
 			Totaluserkwh = sums.UsageUsers;
 			TotalSavehardwarekwh = sums.SaveHardware;
 			TotalSaveprocessorkwh = sums.SaveProcesses;
-			TotalSaveusertijd = sums.SaveUsers;
+			TotalSaveuserkwh = sums.SaveUsers;
 			TotalUserTime = sums.SavingsTime;
 		}
 
@@ -76,7 +76,7 @@ namespace ESSaverBase
 			Totaluserkwh += usageUsers;
 			TotalSavehardwarekwh += saveHardware;
 			TotalSaveprocessorkwh += saveProcesses;
-			TotalSaveusertijd += saveUsers;
+			TotalSaveuserkwh += saveUsers;
 			TotalUserTime += savingsTime;
 		}
 
